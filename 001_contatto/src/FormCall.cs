@@ -386,7 +386,7 @@ namespace contatto
             string number = this.contatto.ActiveLineState.Number;
             if (number != null) {
                 VideoType myType = this.contatto.MyPhoneBook.getVideoTypeByNumber (number);
-                if (myType != VideoType.NONE) {
+                if (myType != VideoType.None) {
                 }
             }
             // After a line switch the log box shows only the new active line's message log.

@@ -1,0 +1,12 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace contatto
+{
+    // PLACEHOLDER (to be replaced by the real form)
+    public class FormBrowser : Form
+    {
+        public string URL { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace contatto.Tests
+{
+    public class PhoneBookTests
+    {
+        [Fact]
+        public void Placeholder()
+        {
+            Assert.Null(new PhoneBook().ContactList);
+        }
+    }
+}
