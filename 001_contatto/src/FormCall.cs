@@ -564,7 +564,7 @@ namespace contatto
             // FileNotFoundException for a missing file and OutOfMemoryException for a file GDI+
             // cannot read. Only the calls made inside the constructor are caught, and that handler
             // exits the application.
-            return Image.FromFile (Application.StartupPath + path);
+            return Image.FromFile (System.IO.Path.GetFullPath (Application.StartupPath + path));
         }
 
         /// <summary>

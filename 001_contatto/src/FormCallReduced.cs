@@ -198,7 +198,7 @@ namespace contatto
         {
             // Image.FromFile throws if the file is missing or is not a valid image, and it keeps
             // the file locked while the returned image lives.
-            return Image.FromFile(Application.StartupPath + path);
+            return Image.FromFile(System.IO.Path.GetFullPath(Application.StartupPath + path));
         }
 
         private void updateButtons()

@@ -250,7 +250,7 @@ namespace contatto
         {
             if (path != null)
             {
-                return Image.FromFile(Application.StartupPath + path);
+                return Image.FromFile(Path.GetFullPath(Application.StartupPath + path));
             }
             else
             {
