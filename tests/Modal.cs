@@ -1,5 +1,8 @@
 using System.Windows.Forms;
 
+// The tests share the phone book and settings files and the one Mono display, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace contatto.Tests
 {
     /// <summary>

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace contatto.Tests
+{
+    public class PhoneBookTests : IDisposable
+    {
+        static readonly string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/tci/FlatClientPC-Ext/PhoneBook/";
+        readonly string file = folder + "phoneBookData.xml";
+        readonly string saved;
+
+        public PhoneBookTests()
+        {
+            saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            File.Delete(file);
+        }
+
+        public void Dispose()
+        {
+            if (saved != null) File.WriteAllText(file, saved); else File.Delete(file);
+        }
+
+        public static string NewPicture()
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "contatto-test.png");
+            using (var bitmap = new System.Drawing.Bitmap(4, 4)) bitmap.Save(picture);
+            return picture;
+        }
+
+        [Fact]
+        public void ChangesAreSavedAndLoadAgain()
+        {
+            PhoneBook phoneBook = new PhoneBook();
+            Camera door = phoneBook.createNewCamera("Door", "file:///door.png");
+            Camera yard = phoneBook.createNewCamera("Yard", "http://localhost/yard.jpg");
+            Contact contact = phoneBook.createNewContact("Anna", "Rossi", NewPicture());
+            contact.addNumber(NumberType.Home, "sip:101@localhost", VideoType.Camera, door.ID);
+            contact.addNumber(NumberType.Mobile, "0123", VideoType.SipVideo);
+            contact.addNumber(NumberType.Work, "102", VideoType.None);
+            Assert.True(phoneBook.updateContact(contact));
+            phoneBook.MultiCamList = new[] { yard.ID, door.ID };
+            door.Name = "Front door";
+            Assert.True(phoneBook.updateCamera(door));
+
+            PhoneBook loaded = new PhoneBook();
+            Contact anna = loaded.ContactList.Single();
+            Assert.Equal(new[] { "Anna", "Rossi" }, new[] { anna.FirstName, anna.LastName });
+            Assert.True(File.Exists(anna.ImagePath));
+            Assert.Equal(new[] { NumberType.Home, NumberType.Mobile, NumberType.Work }, anna.PhoneNumbers.Select(n => n.Type).ToArray());
+            Assert.Equal(new[] { VideoType.Camera, VideoType.SipVideo, VideoType.None }, anna.PhoneNumbers.Select(n => n.VideoType).ToArray());
+            Assert.Equal("Front door", loaded.getAttachedCameraByNumber("sip:101@otherhost").Name);
+            Assert.Equal(new[] { yard.ID, door.ID }, loaded.MultiCamList);
+
+            Assert.True(loaded.deleteCamera(door.ID));
+            Assert.True(loaded.deleteContact(anna.ID));
+            loaded = new PhoneBook();
+            Assert.Null(loaded.ContactList);
+            Assert.Equal("Yard", loaded.CameraList.Single().Name);
+            Assert.Equal(new[] { yard.ID }, loaded.MultiCamList);
+        }
+
+        [Fact]
+        public void FileThatFailsTheSchemaIsRefused()
+        {
+            File.WriteAllText(file, "<PhoneBookData><Camera name=\"no id\" /></PhoneBookData>");
+            Modal.Answer(DialogResult.OK);
+            PhoneBook phoneBook = new PhoneBook();
+            Assert.Null(phoneBook.CameraList);
+        }
+    }
+}
