@@ -196,6 +196,7 @@ namespace contatto
             // 
             // timerForeground
             // 
+            this.timerForeground.Enabled = true;
             this.timerForeground.Interval = 5000;
             this.timerForeground.Tick += new System.EventHandler(this.timerForeground_Tick);
             // 
