@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace contatto.Tests
+{
+    public class BarViewTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Private).GetValue(form);
+        }
+
+        static ListViewItem Select(FormCameraMenu form, string name)
+        {
+            ListViewItem item = Get<ListView>(form, "listViewCameras").Items.Cast<ListViewItem>().Single(i => i.Text == name);
+            item.Selected = true;
+            return item;
+        }
+
+        static DialogResult AskPassword(string typed)
+        {
+            FormPassword form = new FormPassword { Password = "1234" };
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                Get<TextBox>(form, "textBoxPassword").Text = typed;
+                Get<Button>(form, "buttonOK").PerformClick();
+            };
+            timer.Start();
+            return form.ShowDialog();
+        }
+
+        [Fact]
+        public void TabClickRaisesOnFormClickAndPositionsMoveIt()
+        {
+            FormHide tab = new FormHide(null) { PositionOpen = new Point(100, 50), PositionClosed = new Point(300, 50) };
+            int clicks = 0;
+            tab.OnFormClick += () => clicks++;
+            tab.Show();
+
+            typeof(Control).GetMethod("OnClick", Private).Invoke(Get<Label>(tab, "labelArrow"), new object[] { EventArgs.Empty });
+            tab.setPositionClosed();
+            Assert.Equal(new Point(300, 50), tab.Location);
+            tab.setPositionOpen();
+            Assert.Equal(new Point(100, 50), tab.Location);
+            Assert.Equal(1, clicks);
+            tab.Close();
+        }
+
+        [Fact]
+        public void RightPasswordGivesOkWrongGivesAbort()
+        {
+            Assert.Equal(DialogResult.OK, AskPassword("1234"));
+            Assert.Equal(DialogResult.Abort, AskPassword("4321"));
+        }
+
+        [Fact]
+        public void SavedSettingsReachContattoAndRaiseOnConfigSaved()
+        {
+            Contatto contatto = new Contatto();
+            string oldServer = contatto.SipServer;
+            bool oldDoorButton = contatto.UseDoorButton;
+            contatto.NameDoor1 = "Front";
+            FormSettings form = new FormSettings(contatto);
+            bool saved = false;
+            form.OnConfigSaved += () => saved = true;
+            form.Show();
+
+            Assert.Equal("Front", Get<TextBox>(form, "textBoxNameDoor1").Text);
+            Get<TextBox>(form, "textBoxSipServer").Text = "sip.example.org";
+            Get<CheckBox>(form, "checkBoxUseDoorButton").Checked = !oldDoorButton;
+            Get<Button>(form, "buttonSave").PerformClick();
+
+            Assert.True(saved);
+            Assert.Equal("sip.example.org", contatto.SipServer);
+            Assert.Equal(!oldDoorButton, contatto.UseDoorButton);
+            contatto.SipServer = oldServer;
+            contatto.UseDoorButton = oldDoorButton;
+            contatto.saveSettings();
+            form.Close();
+        }
+
+        [Fact]
+        public void CameraAddedChangedDeletedThroughTheMenu()
+        {
+            PhoneBook phoneBook = new PhoneBook();
+            FormCameraMenu form = new FormCameraMenu(phoneBook);
+            form.Show();
+            string png = Path.GetTempFileName();
+            new Bitmap(4, 3).Save(png, ImageFormat.Png);
+            try
+            {
+                Get<TextBox>(form, "textBoxName").Text = "TestCam";
+                Get<TextBox>(form, "textBoxURL").Text = png;
+                Get<Button>(form, "buttonAdd").PerformClick();
+                Select(form, "TestCam");
+                Assert.NotNull(Get<PictureBox>(form, "pictureBoxCamera").Image);
+
+                Get<TextBox>(form, "textBoxName").Text = "TestCam2";
+                Get<Button>(form, "buttonChange").PerformClick();
+                Assert.Equal(png, Select(form, "TestCam2").SubItems[1].Text);
+
+                Get<Button>(form, "buttonDelete").PerformClick();
+                Assert.DoesNotContain(Get<ListView>(form, "listViewCameras").Items.Cast<ListViewItem>(), i => i.Text.StartsWith("TestCam"));
+            }
+            finally
+            {
+                foreach (Camera camera in (phoneBook.CameraList ?? new Camera[0]).Where(c => c.Name.StartsWith("TestCam")))
+                    phoneBook.deleteCamera(camera.ID);
+                File.Delete(png);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void MultiCamRefusesACameraChosenTwice()
+        {
+            PhoneBook phoneBook = new PhoneBook();
+            int[] before = phoneBook.MultiCamList;
+            FormCameraMenu form = new FormCameraMenu(phoneBook);
+            form.Show();
+            Camera camera = phoneBook.createNewCamera("MultiTest", "rtsp://localhost/none");
+            try
+            {
+                Select(form, "MultiTest");
+                Get<Button>(form, "buttonMultiCamAdd").PerformClick();
+                Modal.Answer(DialogResult.OK);
+                Get<Button>(form, "buttonMultiCamAdd").PerformClick();
+
+                Assert.Equal(before.Concat(new[] { camera.ID }), phoneBook.MultiCamList);
+                Assert.Equal(before.Length + 1, Get<FlowLayoutPanel>(form, "flowLayoutPanelMultiCam").Controls.Count);
+            }
+            finally
+            {
+                phoneBook.MultiCamList = before;
+                phoneBook.deleteCamera(camera.ID);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void SavedScreenshotIsListedAndShown()
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "tci", "FlatClientPC-Ext", "Screenshots");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "bartest.png");
+            new Bitmap(4, 3).Save(file, ImageFormat.Png);
+            FormScreenshotView form = new FormScreenshotView();
+            try
+            {
+                form.Show();
+                ListBox list = Get<ListBox>(form, "listBoxFiles");
+                list.SelectedItem = "bartest.png";
+                Assert.Equal("bartest.png", list.SelectedItem);
+                Assert.NotNull(Get<PictureBox>(form, "pictureBoxScreenshot").Image);
+            }
+            finally
+            {
+                form.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ReceivedMessageIsListed()
+        {
+            Contatto contatto = new Contatto();
+            List<string> messages = new List<string> { "first" };
+            typeof(Contatto).GetProperty("SipMessages").SetValue(contatto, messages);
+            FormSipMessage form = new FormSipMessage(contatto);
+            form.Show();
+            ListBox list = Get<ListBox>(form, "listBoxMessages");
+            Assert.Equal(messages, list.Items.Cast<string>());
+
+            messages.Add("second");
+            ((Delegate)typeof(Contatto).GetField("OnTextMessageReceived", Private).GetValue(contatto)).DynamicInvoke(contatto, new TextMessageReceivedEventArgs("second"));
+            Assert.Equal(messages, list.Items.Cast<string>());
+            form.Close();
+        }
+    }
+}
