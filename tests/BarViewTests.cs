@@ -175,16 +175,13 @@ namespace contatto.Tests
         public void ReceivedMessageIsListed()
         {
             Contatto contatto = new Contatto();
-            List<string> messages = new List<string> { "first" };
-            typeof(Contatto).GetProperty("SipMessages").SetValue(contatto, messages);
             FormSipMessage form = new FormSipMessage(contatto);
             form.Show();
             ListBox list = Get<ListBox>(form, "listBoxMessages");
-            Assert.Equal(messages, list.Items.Cast<string>());
-
-            messages.Add("second");
-            ((Delegate)typeof(Contatto).GetField("OnTextMessageReceived", Private).GetValue(contatto)).DynamicInvoke(contatto, new TextMessageReceivedEventArgs("second"));
-            Assert.Equal(messages, list.Items.Cast<string>());
+            ((SipEngine.Engine)typeof(Contatto).GetField("engine", Private).GetValue(contatto)).Command("message sip:door@localhost Parcel");
+            for (int i = 0; i < 100 && list.Items.Count == 0; i++)
+                Application.DoEvents();
+            Assert.EndsWith("sip:door@localhost: Parcel", (string)list.Items[0]);
             form.Close();
         }
     }
