@@ -179,8 +179,7 @@ namespace contatto.Tests
             form.Show();
             ListBox list = Get<ListBox>(form, "listBoxMessages");
             ((SipEngine.Engine)typeof(Contatto).GetField("engine", Private).GetValue(contatto)).Command("message sip:door@localhost Parcel");
-            for (int i = 0; i < 100 && list.Items.Count == 0; i++)
-                Application.DoEvents();
+            Assert.True(Modal.Pump(() => list.Items.Count == 1));
             Assert.EndsWith("sip:door@localhost: Parcel", (string)list.Items[0]);
             form.Close();
         }
