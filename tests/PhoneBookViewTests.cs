@@ -1,0 +1,141 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace contatto.Tests
+{
+    public class PhoneBookViewTests
+    {
+        static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void Click(object form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        static Contact Stored(int id)
+        {
+            return (new PhoneBook().ContactList ?? new Contact[0]).SingleOrDefault(c => c.ID == id);
+        }
+
+        /// <summary>FormContactEdit and FormCameraSelect joined the way FormCall joins them.</summary>
+        static FormContactEdit EditWithCameraSelect(PhoneBook book, FormCameraSelect select)
+        {
+            FormContactEdit edit = new FormContactEdit(book);
+            edit.OnShowCameraSelection += (index, contact) => { select.NumberIndex = index; select.MyContact = contact; select.Visible = true; edit.Visible = false; };
+            select.OnButtonBackClick += contact => { edit.MyEditContact = select.MyContact; edit.Visible = true; select.Visible = false; };
+            edit.Show();
+            return edit;
+        }
+
+        [Fact]
+        public void ContactIsCreatedWithCameraViewedCalledEditedAndDeleted()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string png = Path.Combine(dir, "face.png");
+            Bitmap bitmap = new Bitmap(8, 6);
+            bitmap.SetPixel(3, 2, Color.FromArgb(151, 78, 1));
+            bitmap.Save(png, ImageFormat.Png);
+            PhoneBook book = new PhoneBook();
+            Camera camera = book.createNewCamera("Test door", "rtsp://localhost/test");
+            FormCameraSelect select = new FormCameraSelect(book);
+            FormContactEdit edit = EditWithCameraSelect(book, select);
+            int backs = 0;
+            edit.OnButtonBackClick += () => backs++;
+            Contact saved = null;
+            try
+            {
+                Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
+                Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
+                edit.GetType().GetMethod("setPicture", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { png });
+                Get<TextBox>(edit, "textBoxNumber1").Text = "101";
+                Get<TextBox>(edit, "textBoxNumber2").Text = "sip:201@localhost";
+                Get<ComboBox>(edit, "comboBoxNumberType2").SelectedItem = NumberType.Work;
+                Click(edit, "buttonCamera2");
+                ListBox cameras = Get<ListBox>(select, "listBoxCameras");
+                cameras.SelectedItem = cameras.Items.Cast<Camera>().Single(c => c.ID == camera.ID);
+                Click(select, "buttonBack");
+                Assert.Equal("Ada", Get<TextBox>(edit, "textBoxFirstName").Text);
+                Assert.Equal("Test door", Get<Button>(edit, "buttonCamera2").Text);
+                Click(edit, "buttonSave");
+
+                Assert.Equal(1, backs);
+                Assert.Null(edit.MyEditContact);
+                saved = new PhoneBook().ContactList.Single(c => c.LastName == "Testfall");
+                Assert.True(File.Exists(saved.ImagePath));
+                Assert.Equal(new[] { "101", "sip:201@localhost" }, saved.PhoneNumbers.Select(n => n.Number));
+                Assert.Equal(NumberType.Work, saved.PhoneNumbers[1].Type);
+                Assert.Equal(camera.ID, saved.PhoneNumbers[1].AttachedCameraID);
+                Assert.Equal(VideoType.Camera, saved.PhoneNumbers[1].VideoType);
+
+                FormContactView view = new FormContactView(new Contatto());
+                string called = null;
+                view.OnMakeCall += number => called = number;
+                view.OnEditContact += contact => { edit.MyEditContact = contact; edit.Visible = true; };
+                view.OnDeleteContact += contact => book.deleteContact(contact.ID);
+                view.Show();
+                view.MyContact = saved;
+                Assert.Equal("Ada Testfall", Get<Label>(view, "labelName").Text);
+                Assert.NotNull(Get<PictureBox>(view, "pictureBoxContact").Image);
+                Assert.False(Get<Button>(view, "buttonNumber3").Visible);
+                Click(view, "buttonNumber2");
+                Assert.Equal("sip:201@localhost", called);
+
+                Click(view, "buttonEdit");
+                Assert.Equal("Testfall", Get<TextBox>(edit, "textBoxLastName").Text);
+                Get<TextBox>(edit, "textBoxLastName").Text = "Testfall2";
+                Get<TextBox>(edit, "textBoxNumber1").Text = "";
+                Click(edit, "buttonSave");
+                Contact edited = Stored(saved.ID);
+                Assert.Equal("Testfall2", edited.LastName);
+                Assert.Equal(camera.ID, edited.PhoneNumbers.Single().AttachedCameraID);
+
+                view.MyContact = edited;
+                Click(view, "buttonDelete");
+                Assert.Null(Stored(saved.ID));
+            }
+            finally
+            {
+                if (saved != null)
+                    book.deleteContact(saved.ID);
+                book.deleteCamera(camera.ID);
+                if (saved != null)
+                    foreach (string copy in Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(saved.ImagePath))))
+                        if (File.ReadAllBytes(copy).SequenceEqual(File.ReadAllBytes(png)))
+                            File.Delete(copy);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void NoCameraDetachesTheCameraAndVideo()
+        {
+            PhoneBook book = new PhoneBook();
+            FormCameraSelect select = new FormCameraSelect(book);
+            Contact contact = new Contact(-1, "", "", null);
+            contact.addNumber(NumberType.Home, "101", VideoType.Camera, 7);
+            select.NumberIndex = 0;
+            select.MyContact = contact;
+            select.Show();
+            Get<ListBox>(select, "listBoxCameras").SelectedIndex = 0;
+            Assert.Equal(-1, contact.PhoneNumbers[0].AttachedCameraID);
+            Assert.Equal(VideoType.None, contact.PhoneNumbers[0].VideoType);
+        }
+
+        [Fact]
+        public void NewContactCannotBeSavedWithoutPicture()
+        {
+            FormContactEdit edit = new FormContactEdit(new PhoneBook());
+            edit.Show();
+            Get<TextBox>(edit, "textBoxLastName").Text = "Nopicture";
+            Assert.False(Get<Button>(edit, "buttonSave").Enabled);
+        }
+    }
+}
