@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -25,14 +26,35 @@ namespace contatto.Tests
             return (new PhoneBook().ContactList ?? new Contact[0]).SingleOrDefault(c => c.ID == id);
         }
 
-        /// <summary>FormContactEdit and FormCameraSelect joined the way FormCall joins them.</summary>
-        static FormContactEdit EditWithCameraSelect(PhoneBook book, FormCameraSelect select)
+        /// <summary>The four views joined the way FormCall joins them, one visible at a time.</summary>
+        static Form[] Views(Contatto contatto)
         {
+            PhoneBook book = contatto.MyPhoneBook;
+            FormPhoneBook list = new FormPhoneBook(contatto);
+            FormContactView view = new FormContactView(contatto);
             FormContactEdit edit = new FormContactEdit(book);
-            edit.OnShowCameraSelection += (index, contact) => { select.NumberIndex = index; select.MyContact = contact; select.Visible = true; edit.Visible = false; };
-            select.OnButtonBackClick += contact => { edit.MyEditContact = select.MyContact; edit.Visible = true; select.Visible = false; };
-            edit.Show();
-            return edit;
+            FormCameraSelect select = new FormCameraSelect(book);
+            Form[] views = { list, view, edit, select };
+            Action<Form> show = shown => { foreach (Form form in views) form.Visible = form == shown; };
+            list.OnViewNewContactForm += () => show(edit);
+            list.OnSelectionChanged += (sender, e) =>
+            {
+                Contact contact = (Contact)((System.Windows.Controls.ListBox)sender).SelectedItem;
+                if (contact != null) { view.MyContact = contact; show(view); }
+            };
+            edit.OnShowCameraSelection += (index, contact) => { select.NumberIndex = index; select.MyContact = contact; show(select); };
+            select.OnButtonBackClick += contact => { edit.MyEditContact = select.MyContact; show(edit); };
+            edit.OnButtonBackClick += () => show(list);
+            view.OnEditContact += contact => { edit.MyEditContact = contact; show(edit); };
+            view.OnDeleteContact += contact => { book.deleteContact(contact.ID); show(list); };
+            show(list);
+            return views;
+        }
+
+        static Contact Listed(FormPhoneBook list, string lastName)
+        {
+            MyWpfControlLibrary.MainControl control = Get<MyWpfControlLibrary.MainControl>(list, "mainControl");
+            return control.MyListBox.ItemsSource.Cast<Contact>().SingleOrDefault(c => c.LastName == lastName);
         }
 
         [Fact]
@@ -43,15 +65,18 @@ namespace contatto.Tests
             Bitmap bitmap = new Bitmap(8, 6);
             bitmap.SetPixel(3, 2, Color.FromArgb(151, 78, 1));
             bitmap.Save(png, ImageFormat.Png);
-            PhoneBook book = new PhoneBook();
+            Contatto contatto = new Contatto();
+            PhoneBook book = contatto.MyPhoneBook;
             Camera camera = book.createNewCamera("Test door", "rtsp://localhost/test");
-            FormCameraSelect select = new FormCameraSelect(book);
-            FormContactEdit edit = EditWithCameraSelect(book, select);
-            int backs = 0;
-            edit.OnButtonBackClick += () => backs++;
+            Form[] views = Views(contatto);
+            FormPhoneBook list = (FormPhoneBook)views[0];
+            FormContactView view = (FormContactView)views[1];
+            FormContactEdit edit = (FormContactEdit)views[2];
+            FormCameraSelect select = (FormCameraSelect)views[3];
             Contact saved = null;
             try
             {
+                Click(list, "buttonNewContact");
                 Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
                 Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
                 edit.GetType().GetMethod("setPicture", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { png });
@@ -66,7 +91,7 @@ namespace contatto.Tests
                 Assert.Equal("Test door", Get<Button>(edit, "buttonCamera2").Text);
                 Click(edit, "buttonSave");
 
-                Assert.Equal(1, backs);
+                Assert.True(list.Visible);
                 Assert.Null(edit.MyEditContact);
                 saved = new PhoneBook().ContactList.Single(c => c.LastName == "Testfall");
                 Assert.True(File.Exists(saved.ImagePath));
@@ -75,16 +100,13 @@ namespace contatto.Tests
                 Assert.Equal(camera.ID, saved.PhoneNumbers[1].AttachedCameraID);
                 Assert.Equal(VideoType.Camera, saved.PhoneNumbers[1].VideoType);
 
-                FormContactView view = new FormContactView(new Contatto());
-                string called = null;
-                view.OnMakeCall += number => called = number;
-                view.OnEditContact += contact => { edit.MyEditContact = contact; edit.Visible = true; };
-                view.OnDeleteContact += contact => book.deleteContact(contact.ID);
-                view.Show();
-                view.MyContact = saved;
+                Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall");
+                Assert.True(view.Visible);
                 Assert.Equal("Ada Testfall", Get<Label>(view, "labelName").Text);
                 Assert.NotNull(Get<PictureBox>(view, "pictureBoxContact").Image);
                 Assert.False(Get<Button>(view, "buttonNumber3").Visible);
+                string called = null;
+                view.OnMakeCall += number => called = number;
                 Click(view, "buttonNumber2");
                 Assert.Equal("sip:201@localhost", called);
 
@@ -96,10 +118,12 @@ namespace contatto.Tests
                 Contact edited = Stored(saved.ID);
                 Assert.Equal("Testfall2", edited.LastName);
                 Assert.Equal(camera.ID, edited.PhoneNumbers.Single().AttachedCameraID);
+                Assert.NotNull(Listed(list, "Testfall2"));
 
-                view.MyContact = edited;
+                Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall2");
                 Click(view, "buttonDelete");
                 Assert.Null(Stored(saved.ID));
+                Assert.Null(Listed(list, "Testfall2"));
             }
             finally
             {
@@ -111,6 +135,8 @@ namespace contatto.Tests
                         if (File.ReadAllBytes(copy).SequenceEqual(File.ReadAllBytes(png)))
                             File.Delete(copy);
                 Directory.Delete(dir, true);
+                foreach (Form form in views)
+                    form.Dispose();
             }
         }
 
