@@ -134,8 +134,12 @@ namespace contatto.Tests
             {
                 Select(form, "MultiTest");
                 Get<Button>(form, "buttonMultiCamAdd").PerformClick();
-                Modal.Answer(DialogResult.OK);
+                bool refused = false;
+                Modal.Do(box => { refused = true; box.DialogResult = DialogResult.OK; });
+                Select(form, "MultiTest");
                 Get<Button>(form, "buttonMultiCamAdd").PerformClick();
+
+                Assert.True(refused);
 
                 Assert.Equal(before.Concat(new[] { camera.ID }), phoneBook.MultiCamList);
                 Assert.Equal(before.Length + 1, Get<FlowLayoutPanel>(form, "flowLayoutPanelMultiCam").Controls.Count);

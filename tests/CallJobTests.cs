@@ -14,12 +14,17 @@ namespace contatto.Tests
     public class CallJobTests : IDisposable
     {
         static FormMain main;
-        readonly Contatto contatto;
-        readonly FormCallContainer container;
-        readonly FormCall call;
-        readonly FormCallReduced reduced;
+        Contatto contatto;
+        FormCallContainer container;
+        FormCall call;
+        FormCallReduced reduced;
 
         public CallJobTests()
+        {
+            OnUi(Start);
+        }
+
+        void Start()
         {
             if (main == null)
             {
@@ -40,6 +45,11 @@ namespace contatto.Tests
         }
 
         public void Dispose()
+        {
+            OnUi(HangUpAll);
+        }
+
+        void HangUpAll()
         {
             for (int i = 0; i < contatto.LineStates.Length; i++)
             {
@@ -78,109 +88,129 @@ namespace contatto.Tests
         [Fact]
         public void NumberDialledOnTheKeypadIsCalledAnsweredAndHungUp()
         {
-            Bar("button1_Click", "buttonCallMenu");
-            Assert.True(call.Visible);
-            FormDialControl dial = Get<FormDialControl>(call, "formDialControl");
-            foreach (string digit in new[] { "2", "0", "1" })
-                ((Button)Find(dial, c => digit.Equals(c.Tag))).PerformClick();
-            Click(call, "buttonCall");
-            Assert.Equal(LineState.Calling, contatto.ActiveLineState.LineState);
-            Assert.True(Pump(() => contatto.ActiveLineState.LineState == LineState.EstablishedCall));
-            Assert.Equal("201", contatto.ActiveLineState.Number);
-            Assert.Contains("Call answered", Get<TextBox>(call, "textBoxLog").Text);
-            Click(call, "buttonHangup");
-            Assert.Equal(LineState.LineFree, contatto.ActiveLineState.LineState);
+            OnUi(() =>
+            {
+                Bar("button1_Click", "buttonCallMenu");
+                Assert.True(call.Visible);
+                FormDialControl dial = Get<FormDialControl>(call, "formDialControl");
+                foreach (string digit in new[] { "2", "0", "1" })
+                    ((Button)Find(dial, c => digit.Equals(c.Tag))).PerformClick();
+                Click(call, "buttonCall");
+                Assert.Equal(LineState.Calling, contatto.ActiveLineState.LineState);
+                Assert.True(Pump(() => contatto.ActiveLineState.LineState == LineState.EstablishedCall));
+                Assert.Equal("201", contatto.ActiveLineState.Number);
+                Assert.Contains("Call answered", Get<TextBox>(call, "textBoxLog").Text);
+                Click(call, "buttonHangup");
+                Assert.Equal(LineState.LineFree, contatto.ActiveLineState.LineState);
+            });
         }
 
         [Fact]
         public void IncomingCallOpensTheReducedViewWithTheCallersCamera()
         {
-            PhoneBook phoneBook = contatto.MyPhoneBook;
-            Camera camera = phoneBook.createNewCamera("Entrance", "file:///nowhere.png");
-            Contact contact = phoneBook.createNewContact("Door", "Station", PhoneBookTests.NewPicture());
-            contact.addNumber(NumberType.Work, "sip:door@localhost", VideoType.Camera, camera.ID);
-            phoneBook.updateContact(contact);
-            try
+            OnUi(() =>
             {
-                Far("ring 0 sip:door@localhost");
-                Assert.True(Pump(() => container.Visible && reduced.Visible));
-                Assert.Equal("Entrance", Get<Label>(reduced, "labelCamWindow").Text);
-                Click(reduced, "buttonCall");
-                Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
-                Click(reduced, "buttonExtend");
-                Assert.True(call.Visible && !reduced.Visible);
-            }
-            finally
-            {
-                phoneBook.deleteContact(contact.ID);
-                phoneBook.deleteCamera(camera.ID);
-            }
+                PhoneBook phoneBook = contatto.MyPhoneBook;
+                Camera camera = phoneBook.createNewCamera("Entrance", "file:///nowhere.png");
+                Contact contact = phoneBook.createNewContact("Door", "Station", PhoneBookTests.NewPicture());
+                contact.addNumber(NumberType.Work, "sip:door@localhost", VideoType.Camera, camera.ID);
+                phoneBook.updateContact(contact);
+                try
+                {
+                    Far("ring 0 sip:door@localhost");
+                    Assert.True(Pump(() => container.Visible && reduced.Visible));
+                    Assert.Equal("Entrance", Get<Label>(reduced, "labelCamWindow").Text);
+                    Click(reduced, "buttonCall");
+                    Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
+                    Click(reduced, "buttonExtend");
+                    Assert.True(call.Visible && !reduced.Visible);
+                }
+                finally
+                {
+                    phoneBook.deleteContact(contact.ID);
+                    phoneBook.deleteCamera(camera.ID);
+                }
+            });
         }
 
         [Fact]
         public void CallOnAnotherLineReplacesTheCurrentOnYesAndIsRefusedOnNo()
         {
-            Bar("button1_Click", "buttonCallMenu");
-            Talking(0, "sip:door@localhost");
-            Answer(DialogResult.Yes);
-            Far("ring 1 sip:202@localhost");
-            Assert.True(Pump(() => contatto.ActiveLineID == 1 && contatto.ActiveLineState.LineState == LineState.EstablishedCall));
-            Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
+            OnUi(() =>
+            {
+                Bar("button1_Click", "buttonCallMenu");
+                Talking(0, "sip:door@localhost");
+                Answer(DialogResult.Yes);
+                Far("ring 1 sip:202@localhost");
+                Assert.True(Pump(() => contatto.ActiveLineID == 1 && contatto.ActiveLineState.LineState == LineState.EstablishedCall));
+                Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
 
-            Answer(DialogResult.No);
-            Far("ring 2 sip:203@localhost");
-            Assert.True(Pump(() => contatto.LineStates[2].MessageLog.ToString().Contains("rejected")));
-            Assert.Equal(LineState.LineFree, contatto.LineStates[2].LineState);
-            Assert.Equal(1, contatto.ActiveLineID);
-            Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
+                Answer(DialogResult.No);
+                Far("ring 2 sip:203@localhost");
+                Assert.True(Pump(() => contatto.LineStates[2].MessageLog.ToString().Contains("rejected")));
+                Assert.Equal(LineState.LineFree, contatto.LineStates[2].LineState);
+                Assert.Equal(1, contatto.ActiveLineID);
+                Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
+            });
         }
 
         [Fact]
         public void HoldJoinAndTransferGoThroughTheLineSelection()
         {
-            Bar("button1_Click", "buttonCallMenu");
-            Talking(0, "sip:door@localhost");
-            Talking(1, "sip:202@localhost");
-            Click(call, "buttonHold");
-            Assert.Equal(LineState.OnHold, contatto.ActiveLineState.LineState);
-            Click(call, "buttonHold");
-            Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
+            OnUi(() =>
+            {
+                Bar("button1_Click", "buttonCallMenu");
+                Talking(0, "sip:door@localhost");
+                contatto.setActiveLine(1);
+                contatto.startCall("301");
+                Assert.True(Pump(() => contatto.ActiveLineState.LineState == LineState.EstablishedCall));
+                Click(call, "buttonHold");
+                Assert.Equal(LineState.OnHold, contatto.ActiveLineState.LineState);
+                Click(call, "buttonHold");
+                Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
 
-            Modal.Click("Line 1");
-            Click(call, "buttonJoin");
-            Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[0].LineState);
-            Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[1].LineState);
+                Modal.Click("Line 1");
+                Click(call, "buttonJoin");
+                Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[0].LineState);
+                Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[1].LineState);
 
-            Modal.Click("Line 1");
-            Click(call, "buttonTransfer");
-            Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
-            Assert.Equal(LineState.LineFree, contatto.LineStates[1].LineState);
+                Modal.Click("Line 1");
+                Click(call, "buttonTransfer");
+                Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
+                Assert.Equal(LineState.LineFree, contatto.LineStates[1].LineState);
+            });
         }
 
         [Fact]
         public void VolumeStepsByTenWithinItsRangeAndRecordingStartsAndStops()
         {
-            Bar("button1_Click", "buttonCallMenu");
-            for (int i = 0; i < 11; i++)
-                Click(call, "buttonSpeakerPlus");
-            Assert.Equal("100 %", Get<Label>(call, "labelSpeakerVolume").Text);
-            Assert.Equal(100, Get<ProgressBarEx>(call, "speakerProgressBar").Value);
-            Click(call, "buttonSpeakerMinus");
-            Assert.Equal("90 %", Get<Label>(call, "labelSpeakerVolume").Text);
+            OnUi(() =>
+            {
+                Bar("button1_Click", "buttonCallMenu");
+                for (int i = 0; i < 11; i++)
+                    Click(call, "buttonSpeakerPlus");
+                Assert.Equal("100 %", Get<Label>(call, "labelSpeakerVolume").Text);
+                Assert.Equal(100, Get<ProgressBarEx>(call, "speakerProgressBar").Value);
+                Click(call, "buttonSpeakerMinus");
+                Assert.Equal("90 %", Get<Label>(call, "labelSpeakerVolume").Text);
 
-            Click(call, "buttonRecord");
-            Assert.True(contatto.IsRecording);
-            Click(call, "buttonRecord");
-            Assert.False(contatto.IsRecording);
+                Click(call, "buttonRecord");
+                Assert.True(contatto.IsRecording);
+                Click(call, "buttonRecord");
+                Assert.False(contatto.IsRecording);
+            });
         }
 
         [Fact]
         public void DoorButtonOfTheBarSendsTheChosenDoorsCommand()
         {
-            Talking(0, "sip:door@localhost");
-            Modal.Click(contatto.NameDoor2);
-            Bar("buttonDoor_Click", "buttonDoor");
-            Assert.Contains("DTMF " + contatto.SipCommandDoor2 + " sent", contatto.ActiveLineState.MessageLog.ToString());
+            OnUi(() =>
+            {
+                Talking(0, "sip:door@localhost");
+                Modal.Click(contatto.NameDoor2);
+                Bar("buttonDoor_Click", "buttonDoor");
+                Assert.Contains("DTMF " + contatto.SipCommandDoor2 + " sent", contatto.ActiveLineState.MessageLog.ToString());
+            });
         }
     }
 }

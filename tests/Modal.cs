@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 
 // The tests share the phone book and settings files and the one Mono display, so they run one at a time.
@@ -14,9 +17,15 @@ namespace contatto.Tests
     {
         public static void Do(Action<Form> action)
         {
-            Timer timer = new Timer { Interval = 50 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            DateTime end = DateTime.Now.AddSeconds(10);
             timer.Tick += (s, e) =>
             {
+                if (DateTime.Now > end)
+                {
+                    timer.Stop();
+                    return;
+                }
                 for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                     if (Application.OpenForms[i].Modal && Application.OpenForms[i].Visible)
                     {
@@ -55,12 +64,66 @@ namespace contatto.Tests
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        static BlockingCollection<Action> work;
+
+        /// <summary>
+        /// The UI thread's context: what the program posts to it runs when Pump runs the message
+        /// loop (Mono's own context sends it to the thread that first made a control).
+        /// </summary>
+        class UiContext : SynchronizationContext
+        {
+            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                Posted.Enqueue(() => callback(state));
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on the one thread that owns the program's windows, as the program's own
+        /// UI thread does, and rethrows what it threw.
+        /// </summary>
+        public static void OnUi(Action action)
+        {
+            if (work == null)
+            {
+                work = new BlockingCollection<Action>();
+                Thread ui = new Thread(() =>
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new UiContext());
+                    foreach (Action next in work.GetConsumingEnumerable())
+                        next();
+                }) { IsBackground = true };
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+            }
+            Exception error = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { action(); }
+                catch (Exception e) { error = e; }
+                done.Set();
+            });
+            done.Wait();
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         /// <summary>Runs the message loop until the condition holds, for at most five seconds.</summary>
         public static bool Pump(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(5);
+            UiContext context = SynchronizationContext.Current as UiContext;
+            Action posted;
             while (!condition() && DateTime.Now < end)
+            {
                 Application.DoEvents();
+                while (context != null && context.Posted.TryDequeue(out posted))
+                    posted();
+            }
             return condition();
         }
     }

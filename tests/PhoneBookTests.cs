@@ -66,9 +66,11 @@ namespace contatto.Tests
         public void FileThatFailsTheSchemaIsRefused()
         {
             File.WriteAllText(file, "<PhoneBookData><Camera name=\"no id\" /></PhoneBookData>");
-            Modal.Answer(DialogResult.OK);
+            bool shown = false;
+            Modal.Do(box => { shown = true; box.DialogResult = DialogResult.OK; });
             PhoneBook phoneBook = new PhoneBook();
             Assert.Null(phoneBook.CameraList);
+            Assert.True(shown);
         }
     }
 }
