@@ -70,6 +70,7 @@ namespace contatto.Tests
             Contatto contatto = new Contatto();
             string oldServer = contatto.SipServer;
             bool oldDoorButton = contatto.UseDoorButton;
+            string oldName = contatto.NameDoor1;
             contatto.NameDoor1 = "Front";
             FormSettings form = new FormSettings(contatto);
             bool saved = false;
@@ -86,6 +87,7 @@ namespace contatto.Tests
             Assert.Equal(!oldDoorButton, contatto.UseDoorButton);
             contatto.SipServer = oldServer;
             contatto.UseDoorButton = oldDoorButton;
+            contatto.NameDoor1 = oldName;
             contatto.saveSettings();
             form.Close();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -39,6 +40,8 @@ namespace contatto.Tests
                 main = new FormMain();
             }
             contatto = Get<Contatto>(main, "contatto");
+            contatto.UseRecordButton = true;
+            contatto.EnableScreenShotMode = false;
             container = (FormCallContainer)Get<Form[]>(main, "myFormViews")[0];
             call = Get<FormCall>(container, "formCall");
             reduced = Get<FormCallReduced>(container, "formCallReduced");
@@ -110,6 +113,7 @@ namespace contatto.Tests
         {
             OnUi(() =>
             {
+                string[] pictures = PhoneBookTests.Pictures();
                 PhoneBook phoneBook = contatto.MyPhoneBook;
                 Camera camera = phoneBook.createNewCamera("Entrance", "file:///nowhere.png");
                 Contact contact = phoneBook.createNewContact("Door", "Station", PhoneBookTests.NewPicture());
@@ -129,6 +133,7 @@ namespace contatto.Tests
                 {
                     phoneBook.deleteContact(contact.ID);
                     phoneBook.deleteCamera(camera.ID);
+                    PhoneBookTests.DeleteNewPictures(pictures);
                 }
             });
         }
@@ -194,10 +199,15 @@ namespace contatto.Tests
                 Click(call, "buttonSpeakerMinus");
                 Assert.Equal("90 %", Get<Label>(call, "labelSpeakerVolume").Text);
 
+                string recordings = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/tci/FlatClientPC-Ext/Recordings";
+                Directory.CreateDirectory(recordings);
+                string[] before = Directory.GetFiles(recordings);
                 Click(call, "buttonRecord");
                 Assert.True(contatto.IsRecording);
                 Click(call, "buttonRecord");
                 Assert.False(contatto.IsRecording);
+                foreach (string file in Directory.GetFiles(recordings).Except(before))
+                    File.Delete(file);
             });
         }
 
@@ -207,9 +217,11 @@ namespace contatto.Tests
             OnUi(() =>
             {
                 Talking(0, "sip:door@localhost");
-                Modal.Click(contatto.NameDoor2);
+                contatto.NameDoor2 = "Garage";
+                contatto.SipCommandDoor2 = "*2";
+                Modal.Click("Garage");
                 Bar("buttonDoor_Click", "buttonDoor");
-                Assert.Contains("DTMF " + contatto.SipCommandDoor2 + " sent", contatto.ActiveLineState.MessageLog.ToString());
+                Assert.Contains("DTMF *2 sent", contatto.ActiveLineState.MessageLog.ToString());
             });
         }
     }

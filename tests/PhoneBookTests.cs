@@ -11,6 +11,7 @@ namespace contatto.Tests
         static readonly string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/tci/FlatClientPC-Ext/PhoneBook/";
         readonly string file = folder + "phoneBookData.xml";
         readonly string saved;
+        readonly string[] pictures = Pictures();
 
         public PhoneBookTests()
         {
@@ -21,6 +22,20 @@ namespace contatto.Tests
         public void Dispose()
         {
             if (saved != null) File.WriteAllText(file, saved); else File.Delete(file);
+            DeleteNewPictures(pictures);
+        }
+
+        /// <summary>The pictures that the phone book has copied for its contacts.</summary>
+        public static string[] Pictures()
+        {
+            Directory.CreateDirectory(folder + "UserPictures");
+            return Directory.GetFiles(folder + "UserPictures");
+        }
+
+        public static void DeleteNewPictures(string[] before)
+        {
+            foreach (string picture in Pictures().Except(before))
+                File.Delete(picture);
         }
 
         public static string NewPicture()
