@@ -14,14 +14,9 @@ namespace contatto.Tests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Private).GetValue(form);
-        }
-
         static ListViewItem Select(FormCameraMenu form, string name)
         {
-            ListViewItem item = Get<ListView>(form, "listViewCameras").Items.Cast<ListViewItem>().Single(i => i.Text == name);
+            ListViewItem item = Modal.Get<ListView>(form, "listViewCameras").Items.Cast<ListViewItem>().Single(i => i.Text == name);
             item.Selected = true;
             return item;
         }
@@ -33,8 +28,8 @@ namespace contatto.Tests
             timer.Tick += (s, e) =>
             {
                 timer.Stop();
-                Get<TextBox>(form, "textBoxPassword").Text = typed;
-                Get<Button>(form, "buttonOK").PerformClick();
+                Modal.Get<TextBox>(form, "textBoxPassword").Text = typed;
+                Modal.Get<Button>(form, "buttonOK").PerformClick();
             };
             timer.Start();
             return form.ShowDialog();
@@ -48,7 +43,7 @@ namespace contatto.Tests
             tab.OnFormClick += () => clicks++;
             tab.Show();
 
-            typeof(Control).GetMethod("OnClick", Private).Invoke(Get<Label>(tab, "labelArrow"), new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnClick", Private).Invoke(Modal.Get<Label>(tab, "labelArrow"), new object[] { EventArgs.Empty });
             tab.setPositionClosed();
             Assert.Equal(new Point(300, 50), tab.Location);
             tab.setPositionOpen();
@@ -77,10 +72,10 @@ namespace contatto.Tests
             form.OnConfigSaved += () => saved = true;
             form.Show();
 
-            Assert.Equal("Front", Get<TextBox>(form, "textBoxNameDoor1").Text);
-            Get<TextBox>(form, "textBoxSipServer").Text = "sip.example.org";
-            Get<CheckBox>(form, "checkBoxUseDoorButton").Checked = !oldDoorButton;
-            Get<Button>(form, "buttonSave").PerformClick();
+            Assert.Equal("Front", Modal.Get<TextBox>(form, "textBoxNameDoor1").Text);
+            Modal.Get<TextBox>(form, "textBoxSipServer").Text = "sip.example.org";
+            Modal.Get<CheckBox>(form, "checkBoxUseDoorButton").Checked = !oldDoorButton;
+            Modal.Get<Button>(form, "buttonSave").PerformClick();
 
             Assert.True(saved);
             Assert.Equal("sip.example.org", contatto.SipServer);
@@ -102,18 +97,18 @@ namespace contatto.Tests
             new Bitmap(4, 3).Save(png, ImageFormat.Png);
             try
             {
-                Get<TextBox>(form, "textBoxName").Text = "TestCam";
-                Get<TextBox>(form, "textBoxURL").Text = png;
-                Get<Button>(form, "buttonAdd").PerformClick();
+                Modal.Get<TextBox>(form, "textBoxName").Text = "TestCam";
+                Modal.Get<TextBox>(form, "textBoxURL").Text = png;
+                Modal.Get<Button>(form, "buttonAdd").PerformClick();
                 Select(form, "TestCam");
-                Assert.NotNull(Get<PictureBox>(form, "pictureBoxCamera").Image);
+                Assert.NotNull(Modal.Get<PictureBox>(form, "pictureBoxCamera").Image);
 
-                Get<TextBox>(form, "textBoxName").Text = "TestCam2";
-                Get<Button>(form, "buttonChange").PerformClick();
+                Modal.Get<TextBox>(form, "textBoxName").Text = "TestCam2";
+                Modal.Get<Button>(form, "buttonChange").PerformClick();
                 Assert.Equal(png, Select(form, "TestCam2").SubItems[1].Text);
 
-                Get<Button>(form, "buttonDelete").PerformClick();
-                Assert.DoesNotContain(Get<ListView>(form, "listViewCameras").Items.Cast<ListViewItem>(), i => i.Text.StartsWith("TestCam"));
+                Modal.Get<Button>(form, "buttonDelete").PerformClick();
+                Assert.DoesNotContain(Modal.Get<ListView>(form, "listViewCameras").Items.Cast<ListViewItem>(), i => i.Text.StartsWith("TestCam"));
             }
             finally
             {
@@ -135,16 +130,16 @@ namespace contatto.Tests
             try
             {
                 Select(form, "MultiTest");
-                Get<Button>(form, "buttonMultiCamAdd").PerformClick();
+                Modal.Get<Button>(form, "buttonMultiCamAdd").PerformClick();
                 bool refused = false;
                 Modal.Do(box => { refused = true; box.DialogResult = DialogResult.OK; });
                 Select(form, "MultiTest");
-                Get<Button>(form, "buttonMultiCamAdd").PerformClick();
+                Modal.Get<Button>(form, "buttonMultiCamAdd").PerformClick();
 
                 Assert.True(refused);
 
                 Assert.Equal(before.Concat(new[] { camera.ID }), phoneBook.MultiCamList);
-                Assert.Equal(before.Length + 1, Get<FlowLayoutPanel>(form, "flowLayoutPanelMultiCam").Controls.Count);
+                Assert.Equal(before.Length + 1, Modal.Get<FlowLayoutPanel>(form, "flowLayoutPanelMultiCam").Controls.Count);
             }
             finally
             {
@@ -165,10 +160,10 @@ namespace contatto.Tests
             try
             {
                 form.Show();
-                ListBox list = Get<ListBox>(form, "listBoxFiles");
+                ListBox list = Modal.Get<ListBox>(form, "listBoxFiles");
                 list.SelectedItem = "bartest.png";
                 Assert.Equal("bartest.png", list.SelectedItem);
-                Assert.NotNull(Get<PictureBox>(form, "pictureBoxScreenshot").Image);
+                Assert.NotNull(Modal.Get<PictureBox>(form, "pictureBoxScreenshot").Image);
             }
             finally
             {
@@ -183,7 +178,7 @@ namespace contatto.Tests
             Contatto contatto = new Contatto();
             FormSipMessage form = new FormSipMessage(contatto);
             form.Show();
-            ListBox list = Get<ListBox>(form, "listBoxMessages");
+            ListBox list = Modal.Get<ListBox>(form, "listBoxMessages");
             ((SipEngine.Engine)typeof(Contatto).GetField("engine", Private).GetValue(contatto)).Command("message sip:door@localhost Parcel");
             Assert.True(Modal.Pump(() => list.Items.Count == 1));
             Assert.EndsWith("sip:door@localhost: Parcel", (string)list.Items[0]);

@@ -10,19 +10,9 @@ namespace contatto.Tests
 {
     public class CallViewTests
     {
-        static Control Find(Control parent, Func<Control, bool> match)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                Control found = match(c) ? c : Find(c, match);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
         static Button Button(Control parent, string name)
         {
-            return (Button)Find(parent, c => c.Name == name);
+            return (Button)Modal.Find(parent, c => c.Name == name);
         }
 
         /// <summary>Runs the action once the form is shown (as a modal dialog).</summary>
@@ -45,8 +35,8 @@ namespace contatto.Tests
             form.Show();
             object pressed = null;
             form.OnDialButtonPressed += (s, e) => pressed = s;
-            ((Button)Find(form, c => "5".Equals(c.Tag))).PerformClick();
-            Button hash = (Button)Find(form, c => "#".Equals(c.Tag));
+            ((Button)Modal.Find(form, c => "5".Equals(c.Tag))).PerformClick();
+            Button hash = (Button)Modal.Find(form, c => "#".Equals(c.Tag));
             hash.PerformClick();
             Assert.Same(hash, pressed);
             Assert.Equal("5#", form.DialBox.Text);
@@ -121,7 +111,7 @@ namespace contatto.Tests
             Bitmap background = new Bitmap(4, 3);
             form.MyBackgroundImage = background;
             form.Show();
-            PictureBox video = (PictureBox)Find(form, c => c is PictureBox);
+            PictureBox video = (PictureBox)Modal.Find(form, c => c is PictureBox);
             Assert.Same(background, video.Image);
 
             System.ComponentModel.AsyncCompletedEventArgs loaded = null;

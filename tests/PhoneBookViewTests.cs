@@ -11,14 +11,9 @@ namespace contatto.Tests
 {
     public class PhoneBookViewTests
     {
-        static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static void Click(object form, string button)
         {
-            Get<Button>(form, button).PerformClick();
+            Modal.Get<Button>(form, button).PerformClick();
         }
 
         static Contact Stored(int id)
@@ -53,7 +48,7 @@ namespace contatto.Tests
 
         static Contact Listed(FormPhoneBook list, string lastName)
         {
-            MyWpfControlLibrary.MainControl control = Get<MyWpfControlLibrary.MainControl>(list, "mainControl");
+            MyWpfControlLibrary.MainControl control = Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl");
             return control.MyListBox.ItemsSource.Cast<Contact>().SingleOrDefault(c => c.LastName == lastName);
         }
 
@@ -77,18 +72,18 @@ namespace contatto.Tests
             try
             {
                 Click(list, "buttonNewContact");
-                Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
-                Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
+                Modal.Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
+                Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
                 edit.GetType().GetMethod("setPicture", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { png });
-                Get<TextBox>(edit, "textBoxNumber1").Text = "101";
-                Get<TextBox>(edit, "textBoxNumber2").Text = "sip:201@localhost";
-                Get<ComboBox>(edit, "comboBoxNumberType2").SelectedItem = NumberType.Work;
+                Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "101";
+                Modal.Get<TextBox>(edit, "textBoxNumber2").Text = "sip:201@localhost";
+                Modal.Get<ComboBox>(edit, "comboBoxNumberType2").SelectedItem = NumberType.Work;
                 Click(edit, "buttonCamera2");
-                ListBox cameras = Get<ListBox>(select, "listBoxCameras");
+                ListBox cameras = Modal.Get<ListBox>(select, "listBoxCameras");
                 cameras.SelectedItem = cameras.Items.Cast<Camera>().Single(c => c.ID == camera.ID);
                 Click(select, "buttonBack");
-                Assert.Equal("Ada", Get<TextBox>(edit, "textBoxFirstName").Text);
-                Assert.Equal("Test door", Get<Button>(edit, "buttonCamera2").Text);
+                Assert.Equal("Ada", Modal.Get<TextBox>(edit, "textBoxFirstName").Text);
+                Assert.Equal("Test door", Modal.Get<Button>(edit, "buttonCamera2").Text);
                 Click(edit, "buttonSave");
 
                 Assert.True(list.Visible);
@@ -100,27 +95,27 @@ namespace contatto.Tests
                 Assert.Equal(camera.ID, saved.PhoneNumbers[1].AttachedCameraID);
                 Assert.Equal(VideoType.Camera, saved.PhoneNumbers[1].VideoType);
 
-                Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall");
+                Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall");
                 Assert.True(view.Visible);
-                Assert.Equal("Ada Testfall", Get<Label>(view, "labelName").Text);
-                Assert.NotNull(Get<PictureBox>(view, "pictureBoxContact").Image);
-                Assert.False(Get<Button>(view, "buttonNumber3").Visible);
+                Assert.Equal("Ada Testfall", Modal.Get<Label>(view, "labelName").Text);
+                Assert.NotNull(Modal.Get<PictureBox>(view, "pictureBoxContact").Image);
+                Assert.False(Modal.Get<Button>(view, "buttonNumber3").Visible);
                 string called = null;
                 view.OnMakeCall += number => called = number;
                 Click(view, "buttonNumber2");
                 Assert.Equal("sip:201@localhost", called);
 
                 Click(view, "buttonEdit");
-                Assert.Equal("Testfall", Get<TextBox>(edit, "textBoxLastName").Text);
-                Get<TextBox>(edit, "textBoxLastName").Text = "Testfall2";
-                Get<TextBox>(edit, "textBoxNumber1").Text = "";
+                Assert.Equal("Testfall", Modal.Get<TextBox>(edit, "textBoxLastName").Text);
+                Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall2";
+                Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "";
                 Click(edit, "buttonSave");
                 Contact edited = Stored(saved.ID);
                 Assert.Equal("Testfall2", edited.LastName);
                 Assert.Equal(camera.ID, edited.PhoneNumbers.Single().AttachedCameraID);
                 Assert.NotNull(Listed(list, "Testfall2"));
 
-                Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall2");
+                Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall2");
                 Click(view, "buttonDelete");
                 Assert.Null(Stored(saved.ID));
                 Assert.Null(Listed(list, "Testfall2"));
@@ -150,7 +145,7 @@ namespace contatto.Tests
             select.NumberIndex = 0;
             select.MyContact = contact;
             select.Show();
-            Get<ListBox>(select, "listBoxCameras").SelectedIndex = 0;
+            Modal.Get<ListBox>(select, "listBoxCameras").SelectedIndex = 0;
             Assert.Equal(-1, contact.PhoneNumbers[0].AttachedCameraID);
             Assert.Equal(VideoType.None, contact.PhoneNumbers[0].VideoType);
         }
@@ -160,8 +155,8 @@ namespace contatto.Tests
         {
             FormContactEdit edit = new FormContactEdit(new PhoneBook());
             edit.Show();
-            Get<TextBox>(edit, "textBoxLastName").Text = "Nopicture";
-            Assert.False(Get<Button>(edit, "buttonSave").Enabled);
+            Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Nopicture";
+            Assert.False(Modal.Get<Button>(edit, "buttonSave").Enabled);
         }
     }
 }
