@@ -72,7 +72,7 @@ namespace contatto.Tests
             File.WriteAllText(import, "<PhoneBookData><ContactData id=\"0\">"
                 + "<PhoneNumberData numberType=\"Work\" videoType=\"Camera\" number=\"sip:door@localhost\" attachedCamID=\"0\" />"
                 + "<PhoneNumberData numberType=\"Home\" videoType=\"SipVideo\" number=\"sip:flat2@localhost\" /></ContactData>"
-                + "<Camera id=\"0\" name=\"Entrance\" /></PhoneBookData>");
+                + "<Camera id=\"0\" name=\"Entrance\" url=\"file:///nowhere.png\" /></PhoneBookData>");
             try
             {
                 Assert.True(c.importPhoneBook(import));
