@@ -115,8 +115,9 @@ namespace contatto.Tests
             {
                 string[] pictures = PhoneBookTests.Pictures();
                 PhoneBook phoneBook = contatto.MyPhoneBook;
-                Camera camera = phoneBook.createNewCamera("Entrance", "file:///nowhere.png");
-                Contact contact = phoneBook.createNewContact("Door", "Station", PhoneBookTests.NewPicture());
+                string picture = PhoneBookTests.NewPicture();
+                Camera camera = phoneBook.createNewCamera("Entrance", new Uri(picture).AbsoluteUri);
+                Contact contact = phoneBook.createNewContact("Door", "Station", picture);
                 contact.addNumber(NumberType.Work, "sip:door@localhost", VideoType.Camera, camera.ID);
                 phoneBook.updateContact(contact);
                 try
