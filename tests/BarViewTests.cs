@@ -179,7 +179,7 @@ namespace contatto.Tests
             FormSipMessage form = new FormSipMessage(contatto);
             form.Show();
             ListBox list = Modal.Get<ListBox>(form, "listBoxMessages");
-            ((SipEngine.Engine)typeof(Contatto).GetField("engine", Private).GetValue(contatto)).Command("message sip:door@localhost Parcel");
+            Modal.Far(contatto, "message sip:door@localhost Parcel");
             Assert.True(Modal.Pump(() => list.Items.Count == 1));
             Assert.EndsWith("sip:door@localhost: Parcel", (string)list.Items[0]);
             form.Close();

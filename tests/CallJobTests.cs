@@ -69,11 +69,6 @@ namespace contatto.Tests
             typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Get<Button>(main, button), null });
         }
 
-        void Far(string command)
-        {
-            Get<SipEngine.Engine>(contatto, "engine").Command(command);
-        }
-
         void Click(Form form, string button)
         {
             Get<Button>(form, button).PerformClick();
@@ -82,7 +77,7 @@ namespace contatto.Tests
         /// <summary>The far end rings in on the line and the call is taken there.</summary>
         void Talking(int line, string address)
         {
-            Far("ring " + line + " " + address);
+            Far(contatto, "ring " + line + " " + address);
             Assert.True(Pump(() => contatto.LineStates[line].LineState == LineState.Incoming));
             contatto.setActiveLine(line);
             contatto.acceptCall();
@@ -122,7 +117,7 @@ namespace contatto.Tests
                 phoneBook.updateContact(contact);
                 try
                 {
-                    Far("ring 0 sip:door@localhost");
+                    Far(contatto, "ring 0 sip:door@localhost");
                     Assert.True(Pump(() => container.Visible && reduced.Visible));
                     Assert.Equal("Entrance", Get<Label>(reduced, "labelCamWindow").Text);
                     Click(reduced, "buttonCall");
@@ -147,12 +142,12 @@ namespace contatto.Tests
                 Bar("button1_Click", "buttonCallMenu");
                 Talking(0, "sip:door@localhost");
                 Answer(DialogResult.Yes);
-                Far("ring 1 sip:202@localhost");
+                Far(contatto, "ring 1 sip:202@localhost");
                 Assert.True(Pump(() => contatto.ActiveLineID == 1 && contatto.ActiveLineState.LineState == LineState.EstablishedCall));
                 Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
 
                 Answer(DialogResult.No);
-                Far("ring 2 sip:203@localhost");
+                Far(contatto, "ring 2 sip:203@localhost");
                 Assert.True(Pump(() => contatto.LineStates[2].MessageLog.ToString().Contains("rejected")));
                 Assert.Equal(LineState.LineFree, contatto.LineStates[2].LineState);
                 Assert.Equal(1, contatto.ActiveLineID);

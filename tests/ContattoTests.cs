@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
-using SipEngine;
 using Xunit;
 
 namespace contatto.Tests
@@ -22,19 +20,13 @@ namespace contatto.Tests
             Assert.True(condition());
         }
 
-        /// <summary>As the control listener does with a received line.</summary>
-        static void Far(Contatto c, string command)
-        {
-            ((Engine)typeof(Contatto).GetField("engine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c)).Command(command);
-        }
-
         /// <summary>Rings in on lines 0, 1, ... from the given addresses and accepts each call.</summary>
         static Contatto Talking(params string[] addresses)
         {
             Contatto c = new Contatto();
             for (int i = 0; i < addresses.Length; i++)
             {
-                Far(c, "ring " + i + " " + addresses[i]);
+                Modal.Far(c, "ring " + i + " " + addresses[i]);
                 WaitFor(() => c.LineStates[i].LineState == LineState.Incoming);
                 c.setActiveLine(i);
                 c.acceptCall();
@@ -140,7 +132,7 @@ namespace contatto.Tests
             Contatto c = new Contatto();
             IncomingCallEventArgs incoming = null;
             c.OnIncomingCall += (s, e) => incoming = e;
-            Far(c, "ring 0 sip:door@localhost");
+            Modal.Far(c, "ring 0 sip:door@localhost");
             WaitFor(() => incoming != null);
             Assert.Equal("sip:door@localhost", incoming.AddressFrom);
             c.rejectCall();
@@ -153,11 +145,11 @@ namespace contatto.Tests
             Contatto c = Talking("sip:101@localhost");
             int cleared = -1;
             c.OnClearedCall += (s, e) => cleared = e.LineID;
-            Far(c, "ring 3 sip:door@localhost");
+            Modal.Far(c, "ring 3 sip:door@localhost");
             WaitFor(() => c.LineStates[3].LineState == LineState.Incoming);
             Assert.Equal(0, c.ActiveLineID);
             Assert.Equal(LineState.EstablishedCall, c.ActiveLineState.LineState);
-            Far(c, "hangup 3");
+            Modal.Far(c, "hangup 3");
             WaitFor(() => cleared == 3);
             Assert.Equal(LineState.LineFree, c.LineStates[3].LineState);
         }
@@ -244,7 +236,7 @@ namespace contatto.Tests
             string[] before = Files(Contatto.ScreenshotFolder);
             WithPhoneBook(c, () =>
             {
-                Far(c, "ring 0 sip:flat2@localhost");
+                Modal.Far(c, "ring 0 sip:flat2@localhost");
                 WaitFor(() => created);
             });
             string[] added = Files(Contatto.ScreenshotFolder).Except(before).ToArray();
@@ -263,7 +255,7 @@ namespace contatto.Tests
             c.OnShowCamera += (s, e) => camera = e.Camera;
             WithPhoneBook(c, () =>
             {
-                Far(c, "ring 0 sip:door@localhost");
+                Modal.Far(c, "ring 0 sip:door@localhost");
                 WaitFor(() => camera != null);
             });
             Assert.True(imported);
@@ -285,7 +277,7 @@ namespace contatto.Tests
             Contatto c = new Contatto();
             string reported = null;
             c.OnTextMessageReceived += (s, e) => reported = e.Message;
-            Far(c, "message sip:door@localhost Parcel at the door");
+            Modal.Far(c, "message sip:door@localhost Parcel at the door");
             WaitFor(() => reported != null);
             Assert.Equal(reported, c.SipMessages.Single());
             Assert.EndsWith(" sip:door@localhost: Parcel at the door", reported);

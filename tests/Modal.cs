@@ -112,6 +112,12 @@ namespace contatto.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
+        /// <summary>The far end sends a control command, as the engine's listener does with a received line.</summary>
+        public static void Far(Contatto contatto, string command)
+        {
+            Get<SipEngine.Engine>(contatto, "engine").Command(command);
+        }
+
         /// <summary>Runs the message loop until the condition holds, for at most five seconds.</summary>
         public static bool Pump(Func<bool> condition)
         {
