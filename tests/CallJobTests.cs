@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static contatto.Tests.Modal;
@@ -9,12 +8,12 @@ using static contatto.Tests.Modal;
 namespace contatto.Tests
 {
     /// <summary>
-    /// The call jobs through the bar and its call view, as FormMain joins them; one bar serves all
-    /// tests, since its engine holds the control port.
+    /// The call jobs through the bar and its call view, as FormMain joins them, on the one bar
+    /// that all job tests share.
     /// </summary>
     public class CallJobTests : IDisposable
     {
-        static FormMain main;
+        FormMain main;
         Contatto contatto;
         FormCallContainer container;
         FormCall call;
@@ -27,18 +26,7 @@ namespace contatto.Tests
 
         void Start()
         {
-            if (main == null)
-            {
-                // The forms read their pictures below the startup folder, here the test host's.
-                string graphics = Path.GetDirectoryName(new Uri(typeof(FormMain).Assembly.CodeBase).LocalPath) + "/graphics";
-                foreach (string file in Directory.GetFiles(graphics, "*", SearchOption.AllDirectories))
-                {
-                    string copy = Application.StartupPath + file.Substring(graphics.Length - "/graphics".Length);
-                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                    File.Copy(file, copy, true);
-                }
-                main = new FormMain();
-            }
+            main = Main();
             contatto = Get<Contatto>(main, "contatto");
             contatto.UseRecordButton = true;
             contatto.EnableScreenShotMode = false;
@@ -49,24 +37,7 @@ namespace contatto.Tests
 
         public void Dispose()
         {
-            OnUi(HangUpAll);
-        }
-
-        void HangUpAll()
-        {
-            for (int i = 0; i < contatto.LineStates.Length; i++)
-            {
-                contatto.setActiveLine(i);
-                contatto.hangUp();
-            }
-            contatto.setActiveLine(0);
-            if (container.Visible)
-                Bar("button1_Click", "buttonCallMenu");
-        }
-
-        void Bar(string handler, string button)
-        {
-            typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Get<Button>(main, button), null });
+            OnUi(Reset);
         }
 
         void Click(Form form, string button)
@@ -88,7 +59,7 @@ namespace contatto.Tests
         {
             OnUi(() =>
             {
-                Bar("button1_Click", "buttonCallMenu");
+                Bar("buttonCallMenu");
                 Assert.True(call.Visible);
                 FormDialControl dial = Get<FormDialControl>(call, "formDialControl");
                 foreach (string digit in new[] { "2", "0", "1" })
@@ -109,26 +80,24 @@ namespace contatto.Tests
             OnUi(() =>
             {
                 string[] pictures = PhoneBookTests.Pictures();
-                PhoneBook phoneBook = contatto.MyPhoneBook;
-                string picture = PhoneBookTests.NewPicture();
-                Camera camera = phoneBook.createNewCamera("Entrance", new Uri(picture).AbsoluteUri);
-                Contact contact = phoneBook.createNewContact("Door", "Station", picture);
-                contact.addNumber(NumberType.Work, "sip:door@localhost", VideoType.Camera, camera.ID);
-                phoneBook.updateContact(contact);
+                Contact door = PhoneBookTests.DoorStation(contatto.MyPhoneBook);
+                FormCallVideo video = Get<FormCallVideo>(reduced, "formCallVideo");
+                PictureBox picture = Get<PictureBox>(video, "pictureBoxVideo");
                 try
                 {
                     Far(contatto, "ring 0 sip:door@localhost");
-                    Assert.True(Pump(() => container.Visible && reduced.Visible));
+                    Assert.True(Pump(() => container.Visible && reduced.Visible && picture.Image != video.MyBackgroundImage));
                     Assert.Equal("Entrance", Get<Label>(reduced, "labelCamWindow").Text);
                     Click(reduced, "buttonCall");
                     Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
                     Click(reduced, "buttonExtend");
                     Assert.True(call.Visible && !reduced.Visible);
+                    Click(call, "buttonHangup");
+                    Assert.Same(video.MyBackgroundImage, picture.Image);
                 }
                 finally
                 {
-                    phoneBook.deleteContact(contact.ID);
-                    phoneBook.deleteCamera(camera.ID);
+                    PhoneBookTests.Delete(contatto.MyPhoneBook, door);
                     PhoneBookTests.DeleteNewPictures(pictures);
                 }
             });
@@ -139,14 +108,14 @@ namespace contatto.Tests
         {
             OnUi(() =>
             {
-                Bar("button1_Click", "buttonCallMenu");
+                Bar("buttonCallMenu");
                 Talking(0, "sip:door@localhost");
-                Answer(DialogResult.Yes);
+                Modal.Click("Accept");
                 Far(contatto, "ring 1 sip:202@localhost");
                 Assert.True(Pump(() => contatto.ActiveLineID == 1 && contatto.ActiveLineState.LineState == LineState.EstablishedCall));
                 Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
 
-                Answer(DialogResult.No);
+                Modal.Click("Reject");
                 Far(contatto, "ring 2 sip:203@localhost");
                 Assert.True(Pump(() => contatto.LineStates[2].MessageLog.ToString().Contains("rejected")));
                 Assert.Equal(LineState.LineFree, contatto.LineStates[2].LineState);
@@ -160,18 +129,28 @@ namespace contatto.Tests
         {
             OnUi(() =>
             {
-                Bar("button1_Click", "buttonCallMenu");
+                Bar("buttonCallMenu");
                 Talking(0, "sip:door@localhost");
-                contatto.setActiveLine(1);
-                contatto.startCall("301");
+                FormDialControl dial = Get<FormDialControl>(call, "formDialControl");
+                ((Button)Find(dial, c => c.Name == "buttonLine1")).PerformClick();
+                Assert.Equal(1, contatto.ActiveLineID);
+                dial.DialBox.Text = "301";
+                Click(call, "buttonCall");
                 Assert.True(Pump(() => contatto.ActiveLineState.LineState == LineState.EstablishedCall));
                 Click(call, "buttonHold");
                 Assert.Equal(LineState.OnHold, contatto.ActiveLineState.LineState);
                 Click(call, "buttonHold");
                 Assert.Equal(LineState.EstablishedCall, contatto.ActiveLineState.LineState);
 
-                Modal.Click("Line 1");
+                int[] offered = null;
+                Do(form =>
+                {
+                    Button[] lines = form.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Button>().ToArray();
+                    offered = lines.Select(b => (int)b.Tag).ToArray();
+                    lines[0].PerformClick();
+                });
                 Click(call, "buttonJoin");
+                Assert.Equal(new[] { 0, 2, 3 }, offered);
                 Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[0].LineState);
                 Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[1].LineState);
 
@@ -187,7 +166,7 @@ namespace contatto.Tests
         {
             OnUi(() =>
             {
-                Bar("button1_Click", "buttonCallMenu");
+                Bar("buttonCallMenu");
                 for (int i = 0; i < 11; i++)
                     Click(call, "buttonSpeakerPlus");
                 Assert.Equal("100 %", Get<Label>(call, "labelSpeakerVolume").Text);
@@ -212,12 +191,29 @@ namespace contatto.Tests
         {
             OnUi(() =>
             {
+                string[] doors = { contatto.NameDoor2, contatto.SipCommandDoor1, contatto.SipCommandDoor2 };
                 Talking(0, "sip:door@localhost");
                 contatto.NameDoor2 = "Garage";
+                contatto.SipCommandDoor1 = "";
                 contatto.SipCommandDoor2 = "*2";
-                Modal.Click("Garage");
-                Bar("buttonDoor_Click", "buttonDoor");
-                Assert.Contains("DTMF *2 sent", contatto.ActiveLineState.MessageLog.ToString());
+                bool door1Offered = true;
+                Do(form =>
+                {
+                    door1Offered = Find(form, c => c.Name == "buttonDoor1").Visible;
+                    ((Button)Find(form, c => c.Text == "Garage")).PerformClick();
+                });
+                try
+                {
+                    Bar("buttonDoor_Click", Get<Button>(main, "buttonDoor"));
+                    Assert.False(door1Offered);
+                    Assert.Contains("DTMF *2 sent", contatto.ActiveLineState.MessageLog.ToString());
+                }
+                finally
+                {
+                    contatto.NameDoor2 = doors[0];
+                    contatto.SipCommandDoor1 = doors[1];
+                    contatto.SipCommandDoor2 = doors[2];
+                }
             });
         }
     }

@@ -108,38 +108,6 @@ namespace contatto.Tests
         }
 
         [Fact]
-        public void StartCall_IsAnsweredAfterAlerting_HangUpFreesTheLine()
-        {
-            Contatto c = new Contatto();
-            bool alerted = false;
-            int cleared = -1;
-            c.OnRemoteAlerting += (s, e) => alerted = e.LineID == 2;
-            c.OnClearedCall += (s, e) => cleared = e.LineID;
-            c.setActiveLine(2);
-            c.startCall("sip:101@localhost");
-            Assert.Equal(LineState.Calling, c.ActiveLineState.LineState);
-            WaitFor(() => c.ActiveLineState.LineState == LineState.EstablishedCall);
-            Assert.True(alerted);
-            c.hangUp();
-            Assert.Equal(LineState.LineFree, c.ActiveLineState.LineState);
-            Assert.Equal(2, cleared);
-            Assert.Matches(@"^\d\d:\d\d:\d\d: Calling sip:101@localhost\r\n", c.ActiveLineState.MessageLog.ToString());
-        }
-
-        [Fact]
-        public void IncomingCall_OnTheActiveLine_IsRejected()
-        {
-            Contatto c = new Contatto();
-            IncomingCallEventArgs incoming = null;
-            c.OnIncomingCall += (s, e) => incoming = e;
-            Modal.Far(c, "ring 0 sip:door@localhost");
-            WaitFor(() => incoming != null);
-            Assert.Equal("sip:door@localhost", incoming.AddressFrom);
-            c.rejectCall();
-            Assert.Equal(LineState.LineFree, c.ActiveLineState.LineState);
-        }
-
-        [Fact]
         public void IncomingCall_OnAnotherLine_LeavesTheActiveCall_FarEndHangsUp()
         {
             Contatto c = Talking("sip:101@localhost");
@@ -152,25 +120,6 @@ namespace contatto.Tests
             Modal.Far(c, "hangup 3");
             WaitFor(() => cleared == 3);
             Assert.Equal(LineState.LineFree, c.LineStates[3].LineState);
-        }
-
-        [Fact]
-        public void HoldRetrieve_TogglesTheCall()
-        {
-            Contatto c = Talking("sip:101@localhost");
-            c.holdRetrieveCurrentCall();
-            Assert.Equal(LineState.OnHold, c.ActiveLineState.LineState);
-            c.holdRetrieveCurrentCall();
-            Assert.Equal(LineState.EstablishedCall, c.ActiveLineState.LineState);
-        }
-
-        [Fact]
-        public void TransferCall_HandsTheCallToTheOtherLinesParty()
-        {
-            Contatto c = Talking("sip:101@localhost", "sip:door@localhost");
-            string output = Output(() => c.transferCall(0));
-            Assert.Contains("far end sip:door@localhost on line 1 receives: REFER to sip:101@localhost", output);
-            Assert.All(c.LineStates, line => Assert.Equal(LineState.LineFree, line.LineState));
         }
 
         [Fact]
@@ -194,16 +143,6 @@ namespace contatto.Tests
             Assert.Contains("receives: DTMF *1", Output(() => c.sendDTMF("*1")));
             c.setActiveLine(1);
             Assert.Equal("", Output(() => c.sendDTMF("*1")));
-        }
-
-        [Fact]
-        public void SpeakerVolume_StaysWithinItsBounds()
-        {
-            Contatto c = new Contatto { SpeakerVolume = 95 };
-            c.SpeakerVolume += 10;
-            Assert.Equal(100, c.SpeakerVolume);
-            c.SpeakerVolume = -5;
-            Assert.Equal(0, c.SpeakerVolume);
         }
 
         [Fact]
@@ -269,18 +208,6 @@ namespace contatto.Tests
             PhoneBook book = c.MyPhoneBook;
             Assert.False(c.importPhoneBook(Path.GetTempPath() + "missing.xml"));
             Assert.Same(book, c.MyPhoneBook);
-        }
-
-        [Fact]
-        public void TextMessage_IsKeptAndReported()
-        {
-            Contatto c = new Contatto();
-            string reported = null;
-            c.OnTextMessageReceived += (s, e) => reported = e.Message;
-            Modal.Far(c, "message sip:door@localhost Parcel at the door");
-            WaitFor(() => reported != null);
-            Assert.Equal(reported, c.SipMessages.Single());
-            Assert.EndsWith(" sip:door@localhost: Parcel at the door", reported);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -35,11 +36,6 @@ namespace contatto.Tests
                     }
             };
             timer.Start();
-        }
-
-        public static void Answer(DialogResult result)
-        {
-            Do(form => form.DialogResult = result);
         }
 
         /// <summary>Clicks the dialog's button whose text starts with the given one.</summary>
@@ -110,6 +106,56 @@ namespace contatto.Tests
             done.Wait();
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        static FormMain main;
+
+        /// <summary>
+        /// The one bar of the test run, made on the UI thread as Program.Main makes it; its engine
+        /// holds the control port, so all job tests share it.
+        /// </summary>
+        public static FormMain Main()
+        {
+            if (main == null)
+            {
+                // The forms read their pictures below the startup folder, here the test host's.
+                string graphics = Path.GetDirectoryName(new Uri(typeof(FormMain).Assembly.CodeBase).LocalPath) + "/graphics";
+                foreach (string file in Directory.GetFiles(graphics, "*", SearchOption.AllDirectories))
+                {
+                    string copy = Application.StartupPath + file.Substring(graphics.Length - "/graphics".Length);
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                    File.Copy(file, copy, true);
+                }
+                main = new FormMain();
+            }
+            return main;
+        }
+
+        /// <summary>Runs the bar's click handler with the button that it is wired to.</summary>
+        public static void Bar(string handler, Button button)
+        {
+            typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { button, null });
+        }
+
+        /// <summary>A click on one of the bar's menu buttons.</summary>
+        public static void Bar(string button)
+        {
+            Bar("button1_Click", Get<Button>(main, button));
+        }
+
+        /// <summary>Hangs up every line and closes the bar's open view, as a test leaves the bar.</summary>
+        public static void Reset()
+        {
+            Contatto contatto = Get<Contatto>(main, "contatto");
+            for (int i = 0; i < contatto.LineStates.Length; i++)
+            {
+                contatto.setActiveLine(i);
+                contatto.hangUp();
+            }
+            contatto.setActiveLine(0);
+            int shown = Get<int>(main, "currentShownIndex");
+            if (shown >= 0)
+                Bar("button1_Click", Get<Button[]>(main, "myMenuButtons")[shown]);
         }
 
         /// <summary>The far end sends a control command, as the engine's listener does with a received line.</summary>

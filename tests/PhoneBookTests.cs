@@ -45,6 +45,23 @@ namespace contatto.Tests
             return picture;
         }
 
+        /// <summary>A door station whose number shows the camera "Entrance", a picture that exists.</summary>
+        public static Contact DoorStation(PhoneBook phoneBook)
+        {
+            string picture = NewPicture();
+            Camera camera = phoneBook.createNewCamera("Entrance", new Uri(picture).AbsoluteUri);
+            Contact contact = phoneBook.createNewContact("Door", "Station", picture);
+            contact.addNumber(NumberType.Work, "sip:door@localhost", VideoType.Camera, camera.ID);
+            phoneBook.updateContact(contact);
+            return contact;
+        }
+
+        public static void Delete(PhoneBook phoneBook, Contact doorStation)
+        {
+            phoneBook.deleteContact(doorStation.ID);
+            phoneBook.deleteCamera(doorStation.PhoneNumbers[0].AttachedCameraID);
+        }
+
         [Fact]
         public void ChangesAreSavedAndLoadAgain()
         {

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,118 +19,98 @@ namespace contatto.Tests
             return (new PhoneBook().ContactList ?? new Contact[0]).SingleOrDefault(c => c.ID == id);
         }
 
-        /// <summary>The four views joined the way FormCall joins them, one visible at a time.</summary>
-        static Form[] Views(Contatto contatto)
+        /// <summary>A click on the contact in the list, found by its last name; null when it isn't listed.</summary>
+        static Contact Pick(FormPhoneBook list, string lastName)
         {
-            PhoneBook book = contatto.MyPhoneBook;
-            FormPhoneBook list = new FormPhoneBook(contatto);
-            FormContactView view = new FormContactView(contatto);
-            FormContactEdit edit = new FormContactEdit(book);
-            FormCameraSelect select = new FormCameraSelect(book);
-            Form[] views = { list, view, edit, select };
-            Action<Form> show = shown => { foreach (Form form in views) form.Visible = form == shown; };
-            list.OnViewNewContactForm += () => show(edit);
-            list.OnSelectionChanged += (sender, e) =>
-            {
-                Contact contact = (Contact)((System.Windows.Controls.ListBox)sender).SelectedItem;
-                if (contact != null) { view.MyContact = contact; show(view); }
-            };
-            edit.OnShowCameraSelection += (index, contact) => { select.NumberIndex = index; select.MyContact = contact; show(select); };
-            select.OnButtonBackClick += contact => { edit.MyEditContact = select.MyContact; show(edit); };
-            edit.OnButtonBackClick += () => show(list);
-            view.OnEditContact += contact => { edit.MyEditContact = contact; show(edit); };
-            view.OnDeleteContact += contact => { book.deleteContact(contact.ID); show(list); };
-            show(list);
-            return views;
-        }
-
-        static Contact Listed(FormPhoneBook list, string lastName)
-        {
-            MyWpfControlLibrary.MainControl control = Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl");
-            return control.MyListBox.ItemsSource.Cast<Contact>().SingleOrDefault(c => c.LastName == lastName);
+            System.Windows.Controls.ListBox listBox = Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox;
+            Contact contact = listBox.ItemsSource.Cast<Contact>().SingleOrDefault(c => c.LastName == lastName);
+            listBox.SelectedItem = null;
+            listBox.SelectedItem = contact;
+            return contact;
         }
 
         [Fact]
         public void ContactIsCreatedWithCameraViewedCalledEditedAndDeleted()
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            string png = Path.Combine(dir, "face.png");
-            Bitmap bitmap = new Bitmap(8, 6);
-            bitmap.SetPixel(3, 2, Color.FromArgb(151, 78, 1));
-            bitmap.Save(png, ImageFormat.Png);
-            Contatto contatto = new Contatto();
-            PhoneBook book = contatto.MyPhoneBook;
-            Camera camera = book.createNewCamera("Test door", "rtsp://localhost/test");
-            Form[] views = Views(contatto);
-            FormPhoneBook list = (FormPhoneBook)views[0];
-            FormContactView view = (FormContactView)views[1];
-            FormContactEdit edit = (FormContactEdit)views[2];
-            FormCameraSelect select = (FormCameraSelect)views[3];
-            Contact saved = null;
-            try
+            Modal.OnUi(() =>
             {
-                Click(list, "buttonNewContact");
-                Modal.Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
-                Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
-                edit.GetType().GetMethod("setPicture", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { png });
-                Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "101";
-                Modal.Get<TextBox>(edit, "textBoxNumber2").Text = "sip:201@localhost";
-                Modal.Get<ComboBox>(edit, "comboBoxNumberType2").SelectedItem = NumberType.Work;
-                Click(edit, "buttonCamera2");
-                ListBox cameras = Modal.Get<ListBox>(select, "listBoxCameras");
-                cameras.SelectedItem = cameras.Items.Cast<Camera>().Single(c => c.ID == camera.ID);
-                Click(select, "buttonBack");
-                Assert.Equal("Ada", Modal.Get<TextBox>(edit, "textBoxFirstName").Text);
-                Assert.Equal("Test door", Modal.Get<Button>(edit, "buttonCamera2").Text);
-                Click(edit, "buttonSave");
+                Contatto contatto = Modal.Get<Contatto>(Modal.Main(), "contatto");
+                FormCall call = Modal.Get<FormCall>(Modal.Get<Form[]>(Modal.Main(), "myFormViews")[0], "formCall");
+                FormPhoneBook list = Modal.Get<FormPhoneBook>(call, "formPhoneBook");
+                FormContactView view = Modal.Get<FormContactView>(call, "formContactView");
+                FormContactEdit edit = Modal.Get<FormContactEdit>(call, "formContactEdit");
+                FormCameraSelect select = Modal.Get<FormCameraSelect>(call, "formCameraSelect");
+                PhoneBook book = contatto.MyPhoneBook;
+                string[] pictures = PhoneBookTests.Pictures();
+                string png = PhoneBookTests.NewPicture();
+                Camera camera = book.createNewCamera("Test door", new Uri(png).AbsoluteUri);
+                Contact saved = null;
+                try
+                {
+                    Modal.Bar("buttonCallMenu");
+                    Click(Modal.Get<FormDialControl>(call, "formDialControl"), "buttonPhoneBook");
+                    Assert.True(list.Visible);
+                    Click(list, "buttonNewContact");
+                    Assert.True(edit.Visible && !list.Visible);
+                    Modal.Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
+                    Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
+                    // What the picture's file dialog does with the chosen file.
+                    edit.GetType().GetMethod("setPicture", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { png });
+                    Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "101";
+                    Modal.Get<TextBox>(edit, "textBoxNumber2").Text = "sip:201@localhost";
+                    Modal.Get<ComboBox>(edit, "comboBoxNumberType2").SelectedItem = NumberType.Work;
+                    Click(edit, "buttonCamera2");
+                    Assert.True(select.Visible && !edit.Visible);
+                    ListBox cameras = Modal.Get<ListBox>(select, "listBoxCameras");
+                    cameras.SelectedItem = cameras.Items.Cast<Camera>().Single(c => c.ID == camera.ID);
+                    Click(select, "buttonBack");
+                    Assert.Equal("Ada", Modal.Get<TextBox>(edit, "textBoxFirstName").Text);
+                    Assert.Equal("Test door", Modal.Get<Button>(edit, "buttonCamera2").Text);
+                    Click(edit, "buttonSave");
 
-                Assert.True(list.Visible);
-                Assert.Null(edit.MyEditContact);
-                saved = new PhoneBook().ContactList.Single(c => c.LastName == "Testfall");
-                Assert.True(File.Exists(saved.ImagePath));
-                Assert.Equal(new[] { "101", "sip:201@localhost" }, saved.PhoneNumbers.Select(n => n.Number));
-                Assert.Equal(NumberType.Work, saved.PhoneNumbers[1].Type);
-                Assert.Equal(camera.ID, saved.PhoneNumbers[1].AttachedCameraID);
-                Assert.Equal(VideoType.Camera, saved.PhoneNumbers[1].VideoType);
+                    Assert.True(list.Visible && !edit.Visible);
+                    saved = Stored(Pick(list, "Testfall").ID);
+                    Assert.True(File.Exists(saved.ImagePath));
+                    Assert.Equal(new[] { "101", "sip:201@localhost" }, saved.PhoneNumbers.Select(n => n.Number));
+                    Assert.Equal(NumberType.Work, saved.PhoneNumbers[1].Type);
+                    Assert.Equal(camera.ID, saved.PhoneNumbers[1].AttachedCameraID);
+                    Assert.Equal(VideoType.Camera, saved.PhoneNumbers[1].VideoType);
 
-                Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall");
-                Assert.True(view.Visible);
-                Assert.Equal("Ada Testfall", Modal.Get<Label>(view, "labelName").Text);
-                Assert.NotNull(Modal.Get<PictureBox>(view, "pictureBoxContact").Image);
-                Assert.False(Modal.Get<Button>(view, "buttonNumber3").Visible);
-                string called = null;
-                view.OnMakeCall += number => called = number;
-                Click(view, "buttonNumber2");
-                Assert.Equal("sip:201@localhost", called);
+                    Assert.True(view.Visible && !list.Visible);
+                    Assert.Equal("Ada Testfall", Modal.Get<Label>(view, "labelName").Text);
+                    Assert.NotNull(Modal.Get<PictureBox>(view, "pictureBoxContact").Image);
+                    Assert.False(Modal.Get<Button>(view, "buttonNumber3").Visible);
+                    Click(view, "buttonNumber2");
+                    Assert.Equal(LineState.Calling, contatto.ActiveLineState.LineState);
+                    Assert.Equal("sip:201@localhost", contatto.ActiveLineState.Number);
+                    Click(call, "buttonHangup");
 
-                Click(view, "buttonEdit");
-                Assert.Equal("Testfall", Modal.Get<TextBox>(edit, "textBoxLastName").Text);
-                Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall2";
-                Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "";
-                Click(edit, "buttonSave");
-                Contact edited = Stored(saved.ID);
-                Assert.Equal("Testfall2", edited.LastName);
-                Assert.Equal(camera.ID, edited.PhoneNumbers.Single().AttachedCameraID);
-                Assert.NotNull(Listed(list, "Testfall2"));
+                    Click(Modal.Get<FormDialControl>(call, "formDialControl"), "buttonPhoneBook");
+                    Pick(list, "Testfall");
+                    Click(view, "buttonEdit");
+                    Assert.Equal("Testfall", Modal.Get<TextBox>(edit, "textBoxLastName").Text);
+                    Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall2";
+                    Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "";
+                    Click(edit, "buttonSave");
+                    Contact edited = Stored(saved.ID);
+                    Assert.Equal("Testfall2", edited.LastName);
+                    Assert.Equal(camera.ID, edited.PhoneNumbers.Single().AttachedCameraID);
 
-                Modal.Get<MyWpfControlLibrary.MainControl>(list, "mainControl").MyListBox.SelectedItem = Listed(list, "Testfall2");
-                Click(view, "buttonDelete");
-                Assert.Null(Stored(saved.ID));
-                Assert.Null(Listed(list, "Testfall2"));
-            }
-            finally
-            {
-                if (saved != null)
-                    book.deleteContact(saved.ID);
-                book.deleteCamera(camera.ID);
-                if (saved != null)
-                    foreach (string copy in Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(saved.ImagePath))))
-                        if (File.ReadAllBytes(copy).SequenceEqual(File.ReadAllBytes(png)))
-                            File.Delete(copy);
-                Directory.Delete(dir, true);
-                foreach (Form form in views)
-                    form.Dispose();
-            }
+                    Pick(list, "Testfall2");
+                    Click(view, "buttonDelete");
+                    Assert.True(list.Visible);
+                    Assert.Null(Stored(saved.ID));
+                    Assert.Null(Pick(list, "Testfall2"));
+                }
+                finally
+                {
+                    Modal.Reset();
+                    if (saved != null && Stored(saved.ID) != null)
+                        book.deleteContact(saved.ID);
+                    book.deleteCamera(camera.ID);
+                    PhoneBookTests.DeleteNewPictures(pictures);
+                }
+            });
         }
 
         [Fact]
