@@ -79,7 +79,7 @@ namespace contatto.Tests
                 Do(info =>
                 {
                     version = Get<Label>(info, "labelVersion").Text;
-                    Get<Button>(info, "buttonOK").PerformClick();
+                    Click(info, "buttonOK");
                 });
                 Get<ToolStripMenuItem>(main, "testToolStripMenuItem").PerformClick();
                 Assert.Equal(contatto.VersionInfo, version);
@@ -101,7 +101,7 @@ namespace contatto.Tests
             Do(form =>
             {
                 Get<TextBox>(form, "textBoxPassword").Text = password;
-                Get<Button>(form, "buttonOK").PerformClick();
+                Click(form, "buttonOK");
             });
             Bar("buttonSettingsMenu");
         }
@@ -114,7 +114,7 @@ namespace contatto.Tests
             foreach (string checkBox in checkBoxes)
                 Get<CheckBox>(settings, checkBox).Checked ^= true;
             Get<TextBox>(settings, "textBoxWebBrowserURL").Text = "about:blank";
-            Get<Button>(settings, "buttonSave").PerformClick();
+            Click(settings, "buttonSave");
             Assert.False(settings.Visible);
         }
 
@@ -178,23 +178,23 @@ namespace contatto.Tests
                     Assert.True(menu.Visible);
                     Get<TextBox>(menu, "textBoxName").Text = "Yard";
                     Get<TextBox>(menu, "textBoxURL").Text = new Uri(PhoneBookTests.NewPicture()).AbsoluteUri;
-                    Get<Button>(menu, "buttonAdd").PerformClick();
+                    Click(menu, "buttonAdd");
                     Select(menu, "Yard");
                     Assert.NotNull(Get<PictureBox>(menu, "pictureBoxCamera").Image);
 
-                    Get<Button>(menu, "buttonMultiCamAdd").PerformClick();
+                    Click(menu, "buttonMultiCamAdd");
                     bool refused = false;
                     Do(box => { refused = true; box.DialogResult = DialogResult.OK; });
                     Select(menu, "Yard");
-                    Get<Button>(menu, "buttonMultiCamAdd").PerformClick();
+                    Click(menu, "buttonMultiCamAdd");
                     Assert.True(refused);
                     Assert.Equal(before.Length + 1, multiCam.Controls.Count);
                     Assert.NotNull(((PictureBox)multiCam.Controls[before.Length]).Image);
 
                     Get<TextBox>(menu, "textBoxName").Text = "Garden";
-                    Get<Button>(menu, "buttonChange").PerformClick();
+                    Click(menu, "buttonChange");
                     Select(menu, "Garden");
-                    Get<Button>(menu, "buttonDelete").PerformClick();
+                    Click(menu, "buttonDelete");
                     Assert.Null(phoneBook.CameraList?.FirstOrDefault(c => c.Name == "Garden"));
                     Assert.Equal(before, phoneBook.MultiCamList);
                 }

@@ -40,11 +40,6 @@ namespace contatto.Tests
             OnUi(Reset);
         }
 
-        void Click(Form form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
-        }
-
         /// <summary>The far end rings in on the line and the call is taken there.</summary>
         void Talking(int line, string address)
         {
@@ -110,12 +105,12 @@ namespace contatto.Tests
             {
                 Bar("buttonCallMenu");
                 Talking(0, "sip:door@localhost");
-                Modal.Click("Accept");
+                Click("Accept");
                 Far(contatto, "ring 1 sip:202@localhost");
                 Assert.True(Pump(() => contatto.ActiveLineID == 1 && contatto.ActiveLineState.LineState == LineState.EstablishedCall));
                 Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
 
-                Modal.Click("Reject");
+                Click("Reject");
                 Far(contatto, "ring 2 sip:203@localhost");
                 Assert.True(Pump(() => contatto.LineStates[2].MessageLog.ToString().Contains("rejected")));
                 Assert.Equal(LineState.LineFree, contatto.LineStates[2].LineState);
@@ -154,7 +149,7 @@ namespace contatto.Tests
                 Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[0].LineState);
                 Assert.Equal(LineState.EstablishedConnection, contatto.LineStates[1].LineState);
 
-                Modal.Click("Line 1");
+                Click("Line 1");
                 Click(call, "buttonTransfer");
                 Assert.Equal(LineState.LineFree, contatto.LineStates[0].LineState);
                 Assert.Equal(LineState.LineFree, contatto.LineStates[1].LineState);

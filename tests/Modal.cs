@@ -44,6 +44,12 @@ namespace contatto.Tests
             Do(form => ((Button)Find(form, c => c is Button && c.Text.StartsWith(text))).PerformClick());
         }
 
+        /// <summary>A click on the form's button field of that name.</summary>
+        public static void Click(object form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
         public static Control Find(Control parent, Func<Control, bool> match)
         {
             foreach (Control c in parent.Controls)

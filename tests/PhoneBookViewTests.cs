@@ -9,11 +9,6 @@ namespace contatto.Tests
 {
     public class PhoneBookViewTests
     {
-        static void Click(object form, string button)
-        {
-            Modal.Get<Button>(form, button).PerformClick();
-        }
-
         static Contact Stored(int id)
         {
             return (new PhoneBook().ContactList ?? new Contact[0]).SingleOrDefault(c => c.ID == id);
@@ -48,9 +43,9 @@ namespace contatto.Tests
                 try
                 {
                     Modal.Bar("buttonCallMenu");
-                    Click(Modal.Get<FormDialControl>(call, "formDialControl"), "buttonPhoneBook");
+                    Modal.Click(Modal.Get<FormDialControl>(call, "formDialControl"), "buttonPhoneBook");
                     Assert.True(list.Visible);
-                    Click(list, "buttonNewContact");
+                    Modal.Click(list, "buttonNewContact");
                     Assert.True(edit.Visible && !list.Visible);
                     Modal.Get<TextBox>(edit, "textBoxFirstName").Text = "Ada";
                     Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall";
@@ -59,14 +54,14 @@ namespace contatto.Tests
                     Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "101";
                     Modal.Get<TextBox>(edit, "textBoxNumber2").Text = "sip:201@localhost";
                     Modal.Get<ComboBox>(edit, "comboBoxNumberType2").SelectedItem = NumberType.Work;
-                    Click(edit, "buttonCamera2");
+                    Modal.Click(edit, "buttonCamera2");
                     Assert.True(select.Visible && !edit.Visible);
                     ListBox cameras = Modal.Get<ListBox>(select, "listBoxCameras");
                     cameras.SelectedItem = cameras.Items.Cast<Camera>().Single(c => c.ID == camera.ID);
-                    Click(select, "buttonBack");
+                    Modal.Click(select, "buttonBack");
                     Assert.Equal("Ada", Modal.Get<TextBox>(edit, "textBoxFirstName").Text);
                     Assert.Equal("Test door", Modal.Get<Button>(edit, "buttonCamera2").Text);
-                    Click(edit, "buttonSave");
+                    Modal.Click(edit, "buttonSave");
 
                     Assert.True(list.Visible && !edit.Visible);
                     saved = Stored(Pick(list, "Testfall").ID);
@@ -80,24 +75,24 @@ namespace contatto.Tests
                     Assert.Equal("Ada Testfall", Modal.Get<Label>(view, "labelName").Text);
                     Assert.NotNull(Modal.Get<PictureBox>(view, "pictureBoxContact").Image);
                     Assert.False(Modal.Get<Button>(view, "buttonNumber3").Visible);
-                    Click(view, "buttonNumber2");
+                    Modal.Click(view, "buttonNumber2");
                     Assert.Equal(LineState.Calling, contatto.ActiveLineState.LineState);
                     Assert.Equal("sip:201@localhost", contatto.ActiveLineState.Number);
-                    Click(call, "buttonHangup");
+                    Modal.Click(call, "buttonHangup");
 
-                    Click(Modal.Get<FormDialControl>(call, "formDialControl"), "buttonPhoneBook");
+                    Modal.Click(Modal.Get<FormDialControl>(call, "formDialControl"), "buttonPhoneBook");
                     Pick(list, "Testfall");
-                    Click(view, "buttonEdit");
+                    Modal.Click(view, "buttonEdit");
                     Assert.Equal("Testfall", Modal.Get<TextBox>(edit, "textBoxLastName").Text);
                     Modal.Get<TextBox>(edit, "textBoxLastName").Text = "Testfall2";
                     Modal.Get<TextBox>(edit, "textBoxNumber1").Text = "";
-                    Click(edit, "buttonSave");
+                    Modal.Click(edit, "buttonSave");
                     Contact edited = Stored(saved.ID);
                     Assert.Equal("Testfall2", edited.LastName);
                     Assert.Equal(camera.ID, edited.PhoneNumbers.Single().AttachedCameraID);
 
                     Pick(list, "Testfall2");
-                    Click(view, "buttonDelete");
+                    Modal.Click(view, "buttonDelete");
                     Assert.True(list.Visible);
                     Assert.Null(Stored(saved.ID));
                     Assert.Null(Pick(list, "Testfall2"));
