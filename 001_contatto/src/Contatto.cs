@@ -342,7 +342,8 @@ namespace contatto
 
         /// <summary>
         /// Shows the caller's camera or SIP video as the phone book says and, in screenshot mode,
-        /// saves a picture of ScreenShotArea a second later, once the video is up.
+        /// saves a picture of ScreenShotArea a second later, once the video is up. Like the engine's
+        /// notices, the picture is taken on the creating thread's context, where the windows are drawn.
         /// </summary>
         private void showVideo(string number)
         {
@@ -355,7 +356,7 @@ namespace contatto
             else
                 return;
             if (EnableScreenShotMode)
-                Task.Delay(1000).ContinueWith(task => takeScreenshot());
+                Task.Delay(1000).ContinueWith(task => post(takeScreenshot));
         }
 
         private void takeScreenshot()
