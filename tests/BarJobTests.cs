@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static contatto.Tests.Modal;
@@ -93,6 +95,27 @@ namespace contatto.Tests
                 Assert.Contains(main, Application.OpenForms.Cast<Form>());
                 Assert.True(Get<FormBrowser>(main, "formBrowser").TopMost);
             });
+        }
+
+        [Fact]
+        public void PipeServerGreetsTheNextCopyAfterOneThatLeftEarly()
+        {
+            OnUi(ShowBar); // the bar's Load starts the pipe server
+            for (int copy = 0; copy < 2; copy++)
+                using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "contattoPipe", PipeDirection.InOut))
+                {
+                    pipe.Connect(5000);
+                    Task<string> ready = Task.Run(() => new StreamReader(pipe).ReadLine());
+                    Assert.True(ready.Wait(5000));
+                    Assert.Equal("Ready", ready.Result);
+                    // The copy leaves without a command; Mono's pipe can't drain, and the server says so.
+                    Form box = null;
+                    for (DateTime end = DateTime.Now.AddSeconds(5); box == null && DateTime.Now < end; )
+                        for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                            if (Application.OpenForms[i].Modal && Application.OpenForms[i].GetType().Name.Contains("MessageBox"))
+                                box = Application.OpenForms[i];
+                    box?.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
+                }
         }
 
         /// <summary>The bar's settings button, and the password typed when it is asked for.</summary>

@@ -56,6 +56,9 @@ namespace contatto.Tests
             {
                 Bar("buttonCallMenu");
                 Assert.True(call.Visible);
+                FormCallVideo video = Get<FormCallVideo>(call, "formCallVideo");
+                Panel panel = Get<Panel>(call, "panelVideo");
+                Assert.True(video.Left >= 0 && video.Top >= 0 && video.Right <= panel.Width && video.Bottom <= panel.Height);
                 FormDialControl dial = Get<FormDialControl>(call, "formDialControl");
                 foreach (string digit in new[] { "2", "0", "1" })
                     ((Button)Find(dial, c => digit.Equals(c.Tag))).PerformClick();

@@ -23,6 +23,7 @@ namespace contatto.Tests
         {
             if (saved != null) File.WriteAllText(file, saved); else File.Delete(file);
             DeleteNewPictures(pictures);
+            File.Delete(file + ".bak");
         }
 
         /// <summary>The pictures that the phone book has copied for its contacts.</summary>
@@ -92,6 +93,35 @@ namespace contatto.Tests
             Assert.Null(loaded.ContactList);
             Assert.Equal("Yard", loaded.CameraList.Single().Name);
             Assert.Equal(new[] { yard.ID }, loaded.MultiCamList);
+        }
+
+        [Fact]
+        public void ContactWithoutPictureOrNumbersIsSavedAndLoadsAgainBeforeTheCameras()
+        {
+            PhoneBook phoneBook = new PhoneBook();
+            Modal.Do(box => box.DialogResult = DialogResult.OK); // no picture to copy
+            Contact contact = phoneBook.createNewContact("Bruno", "Bianchi", null);
+            Assert.Null(contact.ImagePath);
+            Modal.Do(box => box.DialogResult = DialogResult.OK);
+            Assert.True(phoneBook.updateContact(contact));
+            phoneBook.createNewCamera("Door", "file:///door.png");
+
+            PhoneBook loaded = new PhoneBook();
+            Assert.Empty(loaded.ContactList.Single().PhoneNumbers);
+            Assert.False(File.Exists(loaded.ContactList.Single().ImagePath));
+            Assert.Equal("Door", loaded.CameraList.Single().Name);
+        }
+
+        [Fact]
+        public void FileThatLoadsPartwayLeavesTheBookEmptyAndIsKept()
+        {
+            string number = "<PhoneNumberData numberType=\"Home\" videoType=\"None\" number=\"101\" />";
+            string twice = "<PhoneBookData><ContactData id=\"0\" firstName=\"Anna\">" + number + "</ContactData><ContactData id=\"0\" firstName=\"Bruno\">" + number + "</ContactData></PhoneBookData>";
+            File.WriteAllText(file, twice);
+            PhoneBook phoneBook = new PhoneBook();
+            Assert.Null(phoneBook.ContactList);
+            phoneBook.createNewCamera("Door", "file:///door.png");
+            Assert.Equal(twice, File.ReadAllText(file + ".bak"));
         }
 
         [Fact]

@@ -630,16 +630,15 @@ namespace contatto
             Rectangle videoRect = new Rectangle ();
             // wenn das video-panel hochkant ist, soll das videofenster waagerecht sein
             // und umgekehrt
-            if (this.panelVideo.Width > this.panelVideo.Height) {
+            if (this.panelVideo.Width * 3 > this.panelVideo.Height * 4) {
                 videoRect.Height = this.panelVideo.Height;
                 // The 4:3 width is derived from the height with integer division, which truncates
-                // before multiplying. For a 373 x 326 panel: 326 / 3 = 108, and 108 * 4 = 432.
-                // That is wider than the panel.
+                // before multiplying. For a 480 x 326 panel: 326 / 3 = 108, and 108 * 4 = 432.
                 videoRect.Width = videoRect.Height / 3 * 4;
             } else {
                 videoRect.Width = this.panelVideo.Width;
-                // Here the panel is at least as tall as it is wide, so the width is used whole and
-                // the height is derived. For a 300 x 400 panel: 300 / 4 = 75, and 75 * 3 = 225.
+                // Here the panel is at most 4:3, so the width is used whole and the height is
+                // derived. For a 373 x 326 panel: 373 / 4 = 93, and 93 * 3 = 279.
                 videoRect.Height = videoRect.Width / 4 * 3;
             }
             return videoRect;
@@ -670,9 +669,8 @@ namespace contatto
                 Rectangle videoRect = getVideoWindowSize ();
                 this.formCallVideo.Width = videoRect.Width;
                 this.formCallVideo.Height = videoRect.Height;
-                // Centring uses integer halves and can go negative when the video window is larger
-                // than the panel. With a 373 x 326 panel and a 432 x 324 window, Left = 186 - 216
-                // = -30 and Top = 163 - 162 = 1.
+                // Centring uses integer halves. With a 373 x 326 panel and a 373 x 279 window,
+                // Left = 186 - 186 = 0 and Top = 163 - 139 = 24.
                 this.formCallVideo.Left = this.panelVideo.Width / 2 - this.formCallVideo.Width / 2;
                 this.formCallVideo.Top = this.panelVideo.Height / 2 - this.formCallVideo.Height / 2;
 
@@ -743,6 +741,7 @@ namespace contatto
             this.formDialControl.Visible = true;
             this.formPhoneBook.Visible = false;
             this.formContactView.Visible = false;
+            this.formContactEdit.Visible = false;
             this.formCameraSelect.Visible = false;
             this.textBoxLog.Clear ();
 

@@ -281,6 +281,7 @@ namespace contatto
                     contatto.SipCommandDoor1 : contatto.SipCommandDoor2;
                 contatto.sendDTMF(dtmfCode);
             }
+            formOpenDoor.Dispose();
         }
 
         protected override void Dispose(bool disposing)

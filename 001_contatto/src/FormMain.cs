@@ -111,7 +111,11 @@ namespace contatto
             }
             catch (Exception ex)
             {
+                // The bar can't run half built: its timers stop before the message, and the program ends after it.
+                timerHide.Enabled = false;
+                timerForeground.Enabled = false;
                 MessageBox.Show("Error Contatto INIT SDK: " + ex.Message);
+                Environment.Exit(1);
             }
         }
 
@@ -267,10 +271,11 @@ namespace contatto
         {
             try
             {
-                StreamReader reader = new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + pathToUiConfig);
-                XmlSerializer deserializer = new XmlSerializer(typeof(configuration));
-                ui_configuration = (configuration)deserializer.Deserialize(reader);
-                reader.Close();
+                using (StreamReader reader = new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + pathToUiConfig))
+                {
+                    XmlSerializer deserializer = new XmlSerializer(typeof(configuration));
+                    ui_configuration = (configuration)deserializer.Deserialize(reader);
+                }
             }
             catch (Exception ex)
             {
@@ -527,6 +532,7 @@ namespace contatto
                 string sipCommand = (formOpenDoor.SelectedDtmfContact == Contatto.DtmfContact.DTMF_Contact1) ? contatto.SipCommandDoor1 : contatto.SipCommandDoor2;
                 contatto.sendDTMF(sipCommand);
             }
+            formOpenDoor.Dispose();
         }
 
         /// <summary>
@@ -584,12 +590,23 @@ namespace contatto
                 }
                 finally
                 {
-                    pipeStream.WaitForPipeDrain();
+                    try
+                    {
+                        pipeStream.WaitForPipeDrain();
+                    }
+                    catch (Exception)
+                    {
+                        // A client that has gone, or a pipe without draining, leaves nothing to wait for.
+                    }
                     // A server pipe must be disconnected before WaitForConnection can accept the
-                    // next client, so this runs whether or not the exchange succeeded.
-                    if (pipeStream.IsConnected)
+                    // next client, a broken one too, so this runs whether or not the exchange succeeded.
+                    try
                     {
                         pipeStream.Disconnect();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // No client was connected.
                     }
                 }
             }

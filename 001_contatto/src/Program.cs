@@ -22,9 +22,10 @@ namespace contatto
             }
             catch
             {
-                // If exception occurred, there is no such mutex
-                myMutex = new System.Threading.Mutex(true, "CONTATTO");
-                return true;
+                // If exception occurred, there is no such mutex, unless another copy has just made it
+                bool createdNew;
+                myMutex = new System.Threading.Mutex(true, "CONTATTO", out createdNew);
+                return createdNew;
             }
 
             return false; //if no exception was thrown, no process control was required!

@@ -61,9 +61,8 @@ namespace contatto
         public Boolean deleteNumber(String number)
         {
             Boolean bRet = false;
-            // Removing inside the loop shifts the next element onto index i, which is then
-            // skipped, so two equal numbers in a row lose only the first.
-            for (int i = 0; i < numbers.Count; i++)
+            // The loop runs backwards, so removing an element shifts none that is still to be checked.
+            for (int i = numbers.Count - 1; i >= 0; i--)
                 if (numbers[i].Number.Equals(number))
                 {
                     numbers.Remove(numbers[i]);

@@ -83,7 +83,9 @@ namespace contatto
             multiCamList = new ArrayList();
             xmlValidator = new XmlValidator();
             deleteExceptionCount = 0;
-            loadData(); //read the data from file
+            string file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + pathToPhoneBook;
+            if (!loadData() && File.Exists(file)) //read the data from file; one that can't be read is kept, since the next save overwrites it
+                File.Copy(file, file + ".bak", true);
         }
 
         /// <summary>
@@ -130,13 +132,13 @@ namespace contatto
                             (System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)) + (phoneBookData.ContactData[i].picture));
 
                         // addNumber drops every number after the third, so a file holding more
-                        // loads only the first three.
-                        for (int j = 0; j < phoneBookData.ContactData[i].PhoneNumberData.Length; j++)
-                            contact.addNumber(((NumberType)(phoneBookData.ContactData[i].PhoneNumberData[j].numberType)), phoneBookData.ContactData[i].PhoneNumberData[j].number,
-                            ((VideoType)(phoneBookData.ContactData[i].PhoneNumberData[j].videoType)), phoneBookData.ContactData[i].PhoneNumberData[j].attachedCamID);
+                        // loads only the first three. A contact saved without numbers has none in the file.
+                        if (phoneBookData.ContactData[i].PhoneNumberData != null)
+                            for (int j = 0; j < phoneBookData.ContactData[i].PhoneNumberData.Length; j++)
+                                contact.addNumber(((NumberType)(phoneBookData.ContactData[i].PhoneNumberData[j].numberType)), phoneBookData.ContactData[i].PhoneNumberData[j].number,
+                                ((VideoType)(phoneBookData.ContactData[i].PhoneNumberData[j].videoType)), phoneBookData.ContactData[i].PhoneNumberData[j].attachedCamID);
 
-                        // Add throws on a duplicate ID; the catch then returns false with the
-                        // entries read so far still in place.
+                        // Add throws on a duplicate ID; the catch then empties the lists again.
                         contactList.Add(contact.ID, contact);
                     }
                 }
@@ -162,6 +164,9 @@ namespace contatto
             catch (Exception ex)
             {
                 Console.WriteLine("loadData: " + ex.Message);
+                contactList.Clear();
+                cameraList.Clear();
+                multiCamList.Clear();
                 return false; //on exception, return false                
             }
         }
@@ -191,7 +196,7 @@ namespace contatto
                     phoneBookData.ContactData[i].lastName = contact.LastName;
                     // Stores the picture path relative to CommonApplicationData so that loadData
                     // can put the folder back in front.
-                    phoneBookData.ContactData[i].picture = contact.ImagePath.Replace(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "");
+                    phoneBookData.ContactData[i].picture = contact.ImagePath?.Replace(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "");
                     phoneBookData.ContactData[i].PhoneNumberData = new PhoneBookDataContactDataPhoneNumberData[contact.PhoneNumbers.Length];
                     j = 0;
                     //fill phonenumber data
@@ -399,7 +404,7 @@ namespace contatto
 
         /// <summary>
         /// Copies the picture under a new GUID name so that contacts never share a file; on failure
-        /// it returns the destination path if one was built, or null.
+        /// it returns the given path, so that the contact keeps the picture it had.
         /// </summary>
         public String copyPictureToAppDirectory(string file)
         {
@@ -420,6 +425,7 @@ namespace contatto
             catch (Exception ex)
             {
                 MessageBox.Show("Exception in copyPicture: " + ex.Message);
+                destFile = file;
             }
 
             return destFile;

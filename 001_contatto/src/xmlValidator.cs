@@ -31,10 +31,9 @@ namespace contatto
                 readerSettings.Schemas.Add(null, pathToXsd);                  
                 readerSettings.ValidationType = ValidationType.Schema;
                 readerSettings.ValidationEventHandler += validationCallBack;              
-                XmlReader reader = XmlReader.Create(pathToXml, readerSettings);
-                while (reader.Read()) ;                
+                using (XmlReader reader = XmlReader.Create(pathToXml, readerSettings))
+                    while (reader.Read()) ;
 
-                reader.Close();
                 return isValid;
             }
             catch (Exception ex)
