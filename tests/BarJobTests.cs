@@ -111,9 +111,7 @@ namespace contatto.Tests
                     // The copy leaves without a command; Mono's pipe can't drain, and the server says so.
                     Form box = null;
                     for (DateTime end = DateTime.Now.AddSeconds(5); box == null && DateTime.Now < end; )
-                        for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                            if (Application.OpenForms[i].Modal && Application.OpenForms[i].GetType().Name.Contains("MessageBox"))
-                                box = Application.OpenForms[i];
+                        box = Dialog();
                     box?.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
                 }
         }

@@ -27,15 +27,23 @@ namespace contatto.Tests
                     timer.Stop();
                     return;
                 }
-                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                    if (Application.OpenForms[i].Modal && Application.OpenForms[i].Visible)
-                    {
-                        timer.Stop();
-                        action(Application.OpenForms[i]);
-                        return;
-                    }
+                Form dialog = Dialog();
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    action(dialog);
+                }
             };
             timer.Start();
+        }
+
+        /// <summary>The newest open modal dialog, on whichever thread it runs, or null.</summary>
+        public static Form Dialog()
+        {
+            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                if (Application.OpenForms[i].Modal && Application.OpenForms[i].Visible)
+                    return Application.OpenForms[i];
+            return null;
         }
 
         /// <summary>Clicks the dialog's button whose text starts with the given one.</summary>
