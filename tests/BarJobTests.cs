@@ -83,7 +83,7 @@ namespace contatto.Tests
                     version = Get<Label>(info, "labelVersion").Text;
                     Click(info, "buttonOK");
                 });
-                Get<ToolStripMenuItem>(main, "testToolStripMenuItem").PerformClick();
+                Get<ToolStripMenuItem>(main, "informationToolStripMenuItem").PerformClick();
                 Assert.Equal(contatto.VersionInfo, version);
 
                 ShowBar();

@@ -154,7 +154,7 @@ namespace contatto.Tests
         /// <summary>A click on one of the bar's menu buttons.</summary>
         public static void Bar(string button)
         {
-            Bar("button1_Click", Get<Button>(main, button));
+            Bar("menuButton_Click", Get<Button>(main, button));
         }
 
         /// <summary>Hangs up every line and closes the bar's open view, as a test leaves the bar.</summary>
@@ -169,7 +169,7 @@ namespace contatto.Tests
             contatto.setActiveLine(0);
             int shown = Get<int>(main, "currentShownIndex");
             if (shown >= 0)
-                Bar("button1_Click", Get<Button[]>(main, "myMenuButtons")[shown]);
+                Bar("menuButton_Click", Get<Button[]>(main, "myMenuButtons")[shown]);
         }
 
         /// <summary>The far end sends a control command, as the engine's listener does with a received line.</summary>

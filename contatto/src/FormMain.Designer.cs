@@ -32,7 +32,7 @@ namespace contatto
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.testToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.informationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.quitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.buttonCallMenu = new System.Windows.Forms.Button();
             this.buttonCamMenu = new System.Windows.Forms.Button();
@@ -84,24 +84,24 @@ namespace contatto
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.testToolStripMenuItem,
+            this.informationToolStripMenuItem,
             this.quitToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(138, 48);
             // 
-            // testToolStripMenuItem
+            // informationToolStripMenuItem
             // 
-            this.testToolStripMenuItem.Name = "testToolStripMenuItem";
-            this.testToolStripMenuItem.Size = new System.Drawing.Size(137, 22);
-            this.testToolStripMenuItem.Text = "Information";
-            this.testToolStripMenuItem.Click += new System.EventHandler(this.testToolStripMenuItem_Click);
+            this.informationToolStripMenuItem.Name = "informationToolStripMenuItem";
+            this.informationToolStripMenuItem.Size = new System.Drawing.Size(137, 22);
+            this.informationToolStripMenuItem.Text = "Information";
+            this.informationToolStripMenuItem.Click += new System.EventHandler(this.informationToolStripMenuItem_Click);
             // 
             // quitToolStripMenuItem
             // 
             this.quitToolStripMenuItem.Name = "quitToolStripMenuItem";
             this.quitToolStripMenuItem.Size = new System.Drawing.Size(137, 22);
             this.quitToolStripMenuItem.Text = "Quit";
-            this.quitToolStripMenuItem.Click += new System.EventHandler(this.quitToolStripMenuItem_Click_1);
+            this.quitToolStripMenuItem.Click += new System.EventHandler(this.quitToolStripMenuItem_Click);
             // 
             // buttonCallMenu
             // 
@@ -115,7 +115,7 @@ namespace contatto
             this.buttonCallMenu.Size = new System.Drawing.Size(75, 23);
             this.buttonCallMenu.TabIndex = 0;
             this.buttonCallMenu.UseVisualStyleBackColor = true;
-            this.buttonCallMenu.Click += new System.EventHandler(this.button1_Click);
+            this.buttonCallMenu.Click += new System.EventHandler(this.menuButton_Click);
             // 
             // buttonCamMenu
             // 
@@ -129,7 +129,7 @@ namespace contatto
             this.buttonCamMenu.Size = new System.Drawing.Size(75, 23);
             this.buttonCamMenu.TabIndex = 1;
             this.buttonCamMenu.UseVisualStyleBackColor = true;
-            this.buttonCamMenu.Click += new System.EventHandler(this.button1_Click);
+            this.buttonCamMenu.Click += new System.EventHandler(this.menuButton_Click);
             // 
             // buttonMessage
             // 
@@ -143,7 +143,7 @@ namespace contatto
             this.buttonMessage.Size = new System.Drawing.Size(75, 23);
             this.buttonMessage.TabIndex = 6;
             this.buttonMessage.UseVisualStyleBackColor = true;
-            this.buttonMessage.Click += new System.EventHandler(this.button1_Click);
+            this.buttonMessage.Click += new System.EventHandler(this.menuButton_Click);
             // 
             // buttonScreenshotMenu
             // 
@@ -158,7 +158,7 @@ namespace contatto
             this.buttonScreenshotMenu.Size = new System.Drawing.Size(75, 23);
             this.buttonScreenshotMenu.TabIndex = 5;
             this.buttonScreenshotMenu.UseVisualStyleBackColor = true;
-            this.buttonScreenshotMenu.Click += new System.EventHandler(this.button1_Click);
+            this.buttonScreenshotMenu.Click += new System.EventHandler(this.menuButton_Click);
             // 
             // buttonSettingsMenu
             // 
@@ -172,7 +172,7 @@ namespace contatto
             this.buttonSettingsMenu.Size = new System.Drawing.Size(75, 23);
             this.buttonSettingsMenu.TabIndex = 4;
             this.buttonSettingsMenu.UseVisualStyleBackColor = true;
-            this.buttonSettingsMenu.Click += new System.EventHandler(this.button1_Click);
+            this.buttonSettingsMenu.Click += new System.EventHandler(this.menuButton_Click);
             // 
             // buttonDoor
             // 
@@ -238,7 +238,7 @@ namespace contatto
         private System.Windows.Forms.Timer timerForeground;
         private System.Windows.Forms.Button buttonScreenshotMenu;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem testToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem informationToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem quitToolStripMenuItem;
         private System.Windows.Forms.Button buttonMessage;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;

@@ -84,7 +84,7 @@ namespace contatto
                 // The call form has to exist before initSDK, because its video handle is handed to
                 // contatto first. The camera menu is built after initSDK because it reads
                 // MyPhoneBook.
-                contatto.RemoteVideoHandle = ((FormCallContainer)myFormViews[0]).SipVideoHandle;
+                contatto.RemoteVideoHandle = ((FormCallContainer)myFormViews[CALL_MENU_INDEX]).SipVideoHandle;
                 contatto.initSDK();
                 myFormViews[CAM_MENU_INDEX] = new FormCameraMenu(contatto.MyPhoneBook);
 
@@ -135,7 +135,7 @@ namespace contatto
             formHide.Visible = !contatto.UseWebBrowser;
             // When settings is the shown view, passing its button takes the close path. That hides
             // settings and restarts the hide timer.
-            button1_Click(buttonSettingsMenu, null);
+            menuButton_Click(buttonSettingsMenu, null);
         }
 
         private void contatto_OnTextMessageReceived(object sender, TextMessageReceivedEventArgs e)
@@ -161,7 +161,7 @@ namespace contatto
             if (currentShownIndex != CALL_MENU_INDEX)
             {
                 ((FormCallContainer)myFormViews[CALL_MENU_INDEX]).MyViewMode = CallViewMode.Reduced;
-                button1_Click(buttonCallMenu, null);
+                menuButton_Click(buttonCallMenu, null);
             }
         }
 
@@ -231,12 +231,12 @@ namespace contatto
             //static screenshot-folder icon
             buttonDoor.BackgroundImage = loadImageFromFile(@"\graphics\menue\btn_door01.jpg");
             myMenuButtons[SCREENSHOT_MENU_INDEX] = buttonScreenshotMenu;
-            ButtonData iconsHandsfree = new ButtonData();
-            iconsHandsfree.menuIndex = SCREENSHOT_MENU_INDEX;
-            iconsHandsfree.icon = loadImageFromFile(@"\graphics\menue\btn_archiv01_white.png");
-            iconsHandsfree.iconActive = loadImageFromFile(@"\graphics\menue\btn_archiv01_orange.png");
-            buttonScreenshotMenu.BackgroundImage = iconsHandsfree.icon;
-            buttonScreenshotMenu.Tag = iconsHandsfree;
+            ButtonData iconsScreenshot = new ButtonData();
+            iconsScreenshot.menuIndex = SCREENSHOT_MENU_INDEX;
+            iconsScreenshot.icon = loadImageFromFile(@"\graphics\menue\btn_archiv01_white.png");
+            iconsScreenshot.iconActive = loadImageFromFile(@"\graphics\menue\btn_archiv01_orange.png");
+            buttonScreenshotMenu.BackgroundImage = iconsScreenshot.icon;
+            buttonScreenshotMenu.Tag = iconsScreenshot;
             buttonScreenshotMenu.Visible = contatto.EnableScreenShotMode;
 
         }
@@ -311,7 +311,7 @@ namespace contatto
         /// Shared click handler for the menu buttons. Each button's Tag must hold the ButtonData
         /// that initButtons assigns. currentShownIndex is -1 while no view is open.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void menuButton_Click(object sender, EventArgs e)
         {
             Button button = (Button)sender;
             ButtonData currentData = (ButtonData)button.Tag;
@@ -493,7 +493,7 @@ namespace contatto
             }
         }
 
-        private void testToolStripMenuItem_Click(object sender, EventArgs e)
+        private void informationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FormInfo info = new FormInfo(contatto.VersionInfo);
             // The hide timer is paused while the modal info box is open.
@@ -505,7 +505,7 @@ namespace contatto
             }
         }
 
-        private void quitToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void quitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The browser is lowered so the confirmation box is not hidden behind it. It is raised
             // again if the user declines.
