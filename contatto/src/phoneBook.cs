@@ -44,18 +44,17 @@ namespace contatto
             {
 
 
-                var tempData = value;
                 // The check runs before the list is cleared, so a rejected value leaves the old
                 // list as it was.
-                if (tempData != null && checkForDuplicatedIds(tempData)) //if there are double cameras, break the properety set, to prevent invalid value set by the caller
+                if (value != null && checkForDuplicatedIds(value)) //if there are double cameras, break the properety set, to prevent invalid value set by the caller
                     throw new ArgumentException("You can assign a camera only once to the multicam view!");
 
                 multiCamList.Clear();
 
                 // Assigning null empties the list and still saves and raises OnMultiCamChanged.
-                if (tempData != null)
-                    for (int i = 0; i < tempData.Length; i++)
-                        multiCamList.Add(tempData[i]);
+                if (value != null)
+                    for (int i = 0; i < value.Length; i++)
+                        multiCamList.Add(value[i]);
 
                 // The IDs are not checked against cameraList, so an unknown ID is saved as given.
                 saveData(pathToPhoneBook);
@@ -93,14 +92,12 @@ namespace contatto
         /// </summary>
         private bool checkForDuplicatedIds(int[] data)
         {
-            bool retVal = false;
-
             for (int i = 0; i < data.Length - 1; i++)
                 for (int j = i + 1; j < data.Length; j++)
                     if (data[i] == data[j])
                         return true;
 
-            return retVal;
+            return false;
         }
         /// <summary>
         /// Returns false and leaves the lists empty if the file fails the schema check or cannot be
@@ -249,10 +246,10 @@ namespace contatto
 
                 // Overwrites the file in place; if serialization throws, the file may be left half
                 // written.
-                StreamWriter xmlValidationFile = new StreamWriter(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + file);
+                StreamWriter phoneBookFile = new StreamWriter(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + file);
                 XmlSerializer serializer = new XmlSerializer(typeof(PhoneBookData));
-                serializer.Serialize(xmlValidationFile, phoneBookData);
-                xmlValidationFile.Close();
+                serializer.Serialize(phoneBookFile, phoneBookData);
+                phoneBookFile.Close();
 
                 return true;
             }
@@ -338,9 +335,9 @@ namespace contatto
 
             sipExtension = sipAdress.Substring(0, atIndex); //extract the first part of the sip adress
 
-            int semiColumnIndex = sipExtension.IndexOf(":");
-            if(semiColumnIndex > -1)
-                sipExtension = sipExtension.Substring(semiColumnIndex + 1); //extract the extention
+            int colonIndex = sipExtension.IndexOf(":");
+            if(colonIndex > -1)
+                sipExtension = sipExtension.Substring(colonIndex + 1); //extract the extention
 
             return sipExtension;
         }
@@ -413,7 +410,6 @@ namespace contatto
             try
             {
                 string programDataPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-                string onlyfilename = Path.GetFileName(file);
                 string extension = Path.GetExtension(file);
                 destFile = programDataPath + @"\tci\FlatClientPC-Ext\PhoneBook\UserPictures\" + newPictureName.ToString() + extension;
                 
@@ -627,16 +623,13 @@ namespace contatto
         /// </summary>
         public VideoType getVideoTypeByNumber(String number)
         {
-            VideoType videoType = VideoType.None;
-
             foreach (Contact contact in contactList.Values)
                 foreach (PhoneNumber phoneNumber in contact.PhoneNumbers)
                 {
                     // Unlike getCamIdByNumber there is no catch here, so a null number throws.
                     if (phoneNumber.Number.Equals(number))
                     {
-                        videoType = phoneNumber.VideoType;
-                        return videoType;
+                        return phoneNumber.VideoType;
                     }
                 }
 
@@ -652,21 +645,19 @@ namespace contatto
                         if (!storedSipExtension.Equals(receivedSipExtension))
                             continue; //the extensions are different, go on with the next entry, do not alter the initial received number, since nothing matched so far
 
-                        videoType = phoneNumber.VideoType;
-                        return videoType;
+                        return phoneNumber.VideoType;
                     }
                     else //the stored number may hold only the extension, compare it with the received extension
                     if (receivedSipExtension != null)
                     {
                         if (receivedSipExtension.Equals(phoneNumber.Number))
                         {
-                            videoType = phoneNumber.VideoType;
-                            return videoType;
+                            return phoneNumber.VideoType;
                         }
                     }
                 }
 
-            return videoType;
+            return VideoType.None;
         }
     }
 }
