@@ -122,18 +122,18 @@ namespace contatto
             // Each button row is half the panel height, and a button is 4/3 as wide as its row is
             // high. With a height of 150: 150/2 = 75, 75/3*4 = 100, so the three columns take 300
             // and Left = 739/2 - 300/2 = 369 - 150 = 219.
-            int newCallControlButtonHeight = this.tableLayoutPanel1.Height/2/3*4;
-            this.tableLayoutPanel1.Width = newCallControlButtonHeight*3;
+            int newCallControlButtonWidth = this.tableLayoutPanel1.Height/2/3*4;
+            this.tableLayoutPanel1.Width = newCallControlButtonWidth*3;
             this.tableLayoutPanel1.Left = this.panelCallcontrol.Width / 2 - this.tableLayoutPanel1.Width / 2;
             this.tableLayoutPanel1.Top = 0;
 
-            Rectangle newPanelSize = new Rectangle();
-            newPanelSize.Height = panelVideo.Height;
+            Rectangle videoRect = new Rectangle();
+            videoRect.Height = panelVideo.Height;
             // The video is sized 4:3 from the panel height only. A height of 324 gives 324/3*4 =
             // 432 wide, centred at Left = 733/2 - 432/2 = 366 - 216 = 150.
-            newPanelSize.Width = (int)newPanelSize.Height/3*4;
-            this.formCallVideo.Width = newPanelSize.Width;
-            this.formCallVideo.Height = newPanelSize.Height;
+            videoRect.Width = videoRect.Height/3*4;
+            this.formCallVideo.Width = videoRect.Width;
+            this.formCallVideo.Height = videoRect.Height;
             this.formCallVideo.Left = panelVideo.Width/2 - formCallVideo.Width/2;
             this.formCallVideo.Top = panelVideo.Height / 2 - formCallVideo.Height / 2;
 
@@ -142,8 +142,8 @@ namespace contatto
             this.formCallVideo.initSize();
             this.contatto.ScreenShotArea = this.formCallVideo.VideoRect;
             this.contatto.RemoteVideoHandle = this.formCallVideo.SipVideoHandle;
-            this.contatto.VideoHeight = newPanelSize.Height;
-            this.contatto.VideoWidth = newPanelSize.Width;
+            this.contatto.VideoHeight = videoRect.Height;
+            this.contatto.VideoWidth = videoRect.Width;
 
             // The camera name spans exactly the width and left edge of the video.
             labelCamWindow.Height = panelCamLabel.Height;
@@ -275,9 +275,9 @@ namespace contatto
 
             if (formOpenDoor.ShowDialog() == DialogResult.Yes)
             {
-                // The code is sent only when the dialog returns Yes. Selection 0 sends door 1's
+                // The code is sent only when the dialog returns Yes. Contact 1 sends door 1's
                 // code, and any other value sends door 2's.
-                string dtmfCode = (int)formOpenDoor.SelectedDtmfContact == 0 ? 
+                string dtmfCode = formOpenDoor.SelectedDtmfContact == Contatto.DtmfContact.DTMF_Contact1 ? 
                     contatto.SipCommandDoor1 : contatto.SipCommandDoor2;
                 contatto.sendDTMF(dtmfCode);
             }
